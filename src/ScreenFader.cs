@@ -10,12 +10,12 @@ public class ScreenFader : MonoBehaviour
     {
         get
         {
-            return duration;
+            return (int) duration;
         }
     }
     
 	private Texture2D fadeTexture;
-    public int duration;
+    public float duration;
 	private GUIStyle backgroundStyle = new GUIStyle();
 	private Color currentScreenOverlayColor = new Color(0, 0, 0, 0);
 	private Color targetScreenOverlayColor = new Color(0, 0, 0, 0);
