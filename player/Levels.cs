@@ -148,7 +148,9 @@ public static class Levels
             values.AddRange(new object[] {
                 "switchCameraRight", rig("SwitchCameraRight", "SwitchCamera", false),
                 "switchCameraLeft", rig("SwitchCameraLeft", "SwitchCamera", false),
-                "chandilierPrefabInstance", chandelier, "outroCamera", outro });
+                "chandilierPrefabInstance", chandelier, "outroCamera", outro,
+                "garnonoGuitarPickPart1Prefabs", Parts("garnonoGuitarPickPart1Prefabs") });
+            ((GameObject[])values[values.Count - 1])[0].SetActive(true);
             for (int part = 1; part <= 3; part++)
             {
                 GameObject pluck = Obj("Garnono finger pluck " + part);

@@ -374,6 +374,7 @@ public class DanceWithMeScript : MonoBehaviour
         {
             if (Config.Instance.SelectedSongs.Count == Config.MAX_SONGS)
             {
+                Config.Instance.UserPlayedAll = true;
                 outroCamera.SetActive(true);
 				DwmOutroCamera dwmo = outroCamera.GetComponentInChildren<DwmOutroCamera>();
 				// A delay of 0 only comes from ReactivateLastKnownCamera after the end time, which

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Relays the main scene's teardown to whichever song collision handler sits on the scene root.
+/// Relays the main scene's teardown to whichever song collision handler, or the menu, sits on the
+/// scene root.
 /// </summary>
 public class MainSceneMessageReceiver : MonoBehaviour {
 
@@ -21,6 +22,8 @@ public class MainSceneMessageReceiver : MonoBehaviour {
 			hopeCollisionHandler.SendMessage ("DestroyPrefabInstance");
 		}else if(dwmCollisionHandler != null){
 			dwmCollisionHandler.SendMessage ("DestroyPrefabInstance");
+		}else if(menuScript != null){
+			menuScript.DestroyAboutMePrefabInstance();
 		}
 	}
 
@@ -35,6 +38,7 @@ public class MainSceneMessageReceiver : MonoBehaviour {
 		thankYouCollisionHandler = sceneRoot.GetComponent<ThankYouCollisionHandler> ();
 		hopeCollisionHandler = sceneRoot.GetComponent<HopeCollisionHandler> ();
 		dwmCollisionHandler = sceneRoot.GetComponent<DanceWithMeCollisionHandler>();
+		menuScript = sceneRoot.GetComponent<MenuScript>();
 	}
 
 	private ArcJourneyCollisionHandler arcJourneyCollisionHandler;
@@ -43,5 +47,6 @@ public class MainSceneMessageReceiver : MonoBehaviour {
 	private ThankYouCollisionHandler thankYouCollisionHandler;
 	private HopeCollisionHandler hopeCollisionHandler;
 	private DanceWithMeCollisionHandler dwmCollisionHandler;
+	private MenuScript menuScript;
 
 }

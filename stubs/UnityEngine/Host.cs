@@ -188,6 +188,13 @@ namespace UnityEngine
                 Log("request " + www.url + (www.error == null ? " ok (" + www.bytes.Length + " bytes)" : " failed: " + www.error));
             }
             requests.Clear();
+            var items = new List<string>(drawn);
+            foreach (GUIText t in Live<GUIText>())
+                if (t.enabled && t.color.a > 0.01f && t.text.Length > 0) items.Add("text \"" + t.text + "\"");
+            string screen = items.Count == 0 ? "(nothing)" : string.Join(" | ", items);
+            if (screen != lastScreen || show) Log("screen: " + screen);
+            lastScreen = screen;
+            show = false;
             foreach (Object obj in destroyQueue.ToArray()) Remove(obj);
             destroyQueue.Clear();
             if (pendingLevel != null)
@@ -196,13 +203,6 @@ namespace UnityEngine
                 pendingLevel = null;
                 LoadNow(level);
             }
-            var items = new List<string>(drawn);
-            foreach (GUIText t in Live<GUIText>())
-                if (t.enabled && t.color.a > 0.01f && t.text.Length > 0) items.Add("text \"" + t.text + "\"");
-            string screen = items.Count == 0 ? "(nothing)" : string.Join(" | ", items);
-            if (screen != lastScreen || show) Log("screen: " + screen);
-            lastScreen = screen;
-            show = false;
             if (++frames % 15 == 0 || quit) PollFiles(true);
         }
 
