@@ -9,7 +9,7 @@ public class ConcertTests
     {
         string output = Player.Run("1 press Arc Journey\n1.5 press Only One You\n2 press Concert\n", "--seconds", "360");
         Player.InOrder(output, "level 1 loaded", "text \"Presenting\"", "text \"Tomas Welbury's Prelude\"",
-            "sound arcJourneySong played on SceneRoot", "animator Garnono intro=true", "CenterCamera activated",
+            "animator Garnono intro=true", "sound arcJourneySong played on SceneRoot", "CenterCamera activated",
             "sound applause played on SceneRoot", "136.07 level 3 loaded", "sound ooySong played on SceneRoot",
             "text \"Only One You\"", "sound applause played on SceneRoot", "level 0 loaded", "window \"Etudes\"");
         Assert.DoesNotContain("level 2 loaded", output);
