@@ -1,0 +1,62 @@
+// J9: the altar's songs, prayer list and Bible, through the start program; the Bible database and
+// the prayer replies as the game reads them.
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class AltarTests
+{
+    [Fact]
+    public void TheAltarPlaysTheSongsShowsThePrayersAndReadsTheBible()
+    {
+        using (var server = new InfoServer())
+        {
+            server.Files["/prayers.txt"] = InfoServer.Frame("Ruth Calloway|Pray for my father.", "Daniel Okafor|Pray for our youth group.");
+            string data = Player.NewFolder();
+            string output = Player.RunIn(data, "1 press Arc Journey\n1.5 press Thank You\n2 press Altar\n5 press Prayer Requests\n7 press Back\n" +
+                "8 press Bible\n10 press Genesis\n11 press Chapter 1\n12 press Back\n13 press Back\n14 press Back\n500 press Back to Etude Menu\n",
+                "--seconds", "501", "--server", server.Url);
+            Player.InOrder(output, "level 8 loaded", "sound Arc Journey played on SongManager", "text \"Join me in worshipping the Lord\"",
+                "request " + server.Url + "/prayers.txt ok", "label \"\nRuth Calloway\nPray for my father.\n\nDaniel Okafor\nPray for our youth group.\n\n\"",
+                "destroyed PrayerRequests", "made Bible", "button \"Genesis\" | button \"Exodus\"", "file written: " + Path.Combine(data, "arc_journey_bible.db"),
+                "label \"Genesis\" | button \"Chapter 1\"", "window \"Genesis\" | label \"1 In the beginning God created the heaven and the earth. 2 And the earth",
+                "label \"Genesis\" | button \"Chapter 1\"", "button \"Genesis\"", "destroyed Bible", "button \"Prayer Requests\"",
+                "118.1", "sound Thank You played on SongManager", "450.0", "sound Arc Journey played on SongManager", "level 0 loaded");
+        }
+    }
+
+    [Fact]
+    public void APrayerReplyWithAWrongChecksumOrNoServerShowsTheOfflinePrayer()
+    {
+        using (var server = new InfoServer())
+        {
+            server.Files["/prayers.txt"] = InfoServer.Frame("Ruth Calloway|Pray for my father.").Replace("father", "mother");
+            string output = Player.Run("1 press Prayer Requests\n", "--level", "8", "--seconds", "3", "--server", server.Url);
+            Player.InOrder(output, "prayers.txt ok", "label \"Pastor Elden Morrow's prayer list is currently unavailable.");
+            Assert.DoesNotContain("Ruth", output);
+        }
+        Player.InOrder(Player.Run("1 press Prayer Requests\n", "--level", "8", "--seconds", "12", "--server", "http://127.0.0.1:9"),
+            "prayers.txt failed", "label \"Pastor Elden Morrow's", "11.0", "prayers.txt failed");
+    }
+
+    [Fact]
+    public void TheBundledDatabaseGivesTheBooksAndAChaptersVerses()
+    {
+        Engine.Load(8);
+        Application.streamingAssetsPath = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
+        File.Delete(Path.Combine(Application.persistentDataPath, "arc_journey_bible.db"));
+        BibleDb db = new GameObject("Bible").AddComponent<BibleDb>();
+        Engine.Frames(1);
+        Assert.True(db.Open());
+        db.FetchBooks();
+        Engine.Frames(1);
+        Assert.Equal(66, db.Books.Length);
+        Assert.Equal("Genesis", db.GetBook(0).Name);
+        Assert.Equal(50, db.GetBook(0).NumChapters);
+        Assert.Equal("Revelations", db.Books[65].text);
+        Assert.StartsWith("1 The LORD is my shepherd; I shall not want. 2 He maketh me", db.FetchVerses(19, 23));
+        Assert.Equal(string.Empty, db.FetchVerses(1, 2));
+        db.Close();
+    }
+}
