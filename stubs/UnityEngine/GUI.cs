@@ -79,7 +79,7 @@ namespace UnityEngine
 
         public static void DragWindow() { }
 
-        public static void Label(Rect position, string text, GUIStyle style) { Host.DrawLabel(text); }
+        public static void Label(Rect position, string text, GUIStyle style) { Host.DrawLabel(text, " at y " + position.y + ", font " + style.fontSize); }
 
         public static void Label(Rect position, Texture image, GUIStyle style) { if (image != null) Host.DrawLabel(image.name); }
 
@@ -138,7 +138,7 @@ namespace UnityEngine
 
         public static void Label(string text, params GUILayoutOption[] options) { Host.DrawLabel(text); }
 
-        public static void Label(string text, GUIStyle style, params GUILayoutOption[] options) { Host.DrawLabel(text); }
+        public static void Label(string text, GUIStyle style, params GUILayoutOption[] options) { Host.DrawLabel(text, " font " + style.fontSize); }
 
         public static float HorizontalSlider(float value, float leftValue, float rightValue, GUIStyle slider, GUIStyle thumb, params GUILayoutOption[] options)
         {

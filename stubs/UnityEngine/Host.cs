@@ -128,16 +128,17 @@ namespace UnityEngine
             touchFrames.Enqueue(new[] { new Touch { position = new Vector2(point.x, point.y + dy), phase = TouchPhase.Ended } });
         }
 
-        /// <summary>Two fingers about the screen's middle, moved apart (or together) by distance over ten frames.</summary>
+        /// <summary>Two fingers about the screen's middle, moved apart (or together, to 200 pixels) by distance over ten frames.</summary>
         public static void Pinch(float distance)
         {
             float cx = Screen.width / 2f, cy = Screen.height / 2f;
             Func<float, TouchPhase, Touch[]> pair = (d, phase) => new[] {
                 new Touch { fingerId = 0, position = new Vector2(cx - d / 2, cy), phase = phase },
                 new Touch { fingerId = 1, position = new Vector2(cx + d / 2, cy), phase = phase } };
-            touchFrames.Enqueue(pair(200, TouchPhase.Began));
-            for (int i = 1; i <= 10; i++) touchFrames.Enqueue(pair(200 + distance * i / 10, TouchPhase.Moved));
-            touchFrames.Enqueue(pair(200 + distance, TouchPhase.Ended));
+            float start = 200 + Math.Max(0, -distance);
+            touchFrames.Enqueue(pair(start, TouchPhase.Began));
+            for (int i = 1; i <= 10; i++) touchFrames.Enqueue(pair(start + distance * i / 10, TouchPhase.Moved));
+            touchFrames.Enqueue(pair(start + distance, TouchPhase.Ended));
         }
 
         // ---- the frame loop ----
@@ -297,7 +298,7 @@ namespace UnityEngine
 
         internal static void Draw(string item) { drawn.Add(item); }
 
-        internal static void DrawLabel(string text) { if (!string.IsNullOrEmpty(text)) drawn.Add("label \"" + text + "\""); }
+        internal static void DrawLabel(string text, string how = "") { if (!string.IsNullOrEmpty(text)) drawn.Add("label \"" + text + "\"" + how); }
 
         private static bool Pressed(string text)
         {
