@@ -155,6 +155,7 @@ namespace UnityEngine
             Time.deltaTime = FrameTime * Time.timeScale;
             Time.time += Time.deltaTime;
             Input.mouseDown = false;
+            drawn.Clear();
             script.Sort((a, b) => a.Key.CompareTo(b.Key));
             while (script.Count > 0 && script[0].Key <= Time.time)
             {
@@ -173,7 +174,6 @@ namespace UnityEngine
             foreach (MonoBehaviour mb in scripts) if (mb.Live) Repeats(mb);
             foreach (MonoBehaviour mb in scripts)
                 foreach (Routine r in mb.routines.ToArray()) if (mb.Live && r.Ready) r.Step();
-            drawn.Clear();
             foreach (MonoBehaviour mb in Live<MonoBehaviour>()) if (mb.started) Call(mb, "OnGUI");
             if (press != null && !pressTaken) Log("press: nothing drawn named \"" + press + "\"");
             press = null;

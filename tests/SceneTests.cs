@@ -1,0 +1,26 @@
+// J14: the author's test scenes, through the start program.
+using System.IO;
+using Xunit;
+
+public class SceneTests
+{
+    [Fact]
+    public void TheAuthorsTestScenesRun()
+    {
+        string list = Player.Run("", "--level", "Test", "--seconds", "1");
+        Assert.Contains("screen: " + string.Join(" | ", System.Linq.Enumerable.Repeat("button \"Button\"", 10)) + "\n", list);
+        Player.InOrder(Player.Run("", "--level", "MainMenu", "--seconds", "1"), "vertical scrollbar 0", "horizontal scrollbar 0.5");
+        Player.InOrder(Player.Run("", "--level", "DwmTest", "--seconds", "2"), "1.03 go activated");
+        Player.InOrder(Player.Run("1 press Start\n", "--level", "DanceWithMeTest", "--seconds", "3"), "garnonoGuitarPrefab1a activated", "2.03 sound audioClip played");
+        Player.InOrder(Player.Run("1 press Start\n", "--level", "DanceWithMeTest1", "--seconds", "34"), "pick part 3 a activated", "2.03 sound audioClip played",
+            "14.03 pick part 3 b activated", "33.0", "pick part 3 c activated");
+        using (var server = new InfoServer())
+        {
+            server.Files["/weirdmethods/index.php"] = "images";
+            string data = Player.NewFolder();
+            Player.InOrder(Player.RunIn(data, "", "--level", "WWWTest", "--seconds", "1", "--server", server.Url),
+                "request " + server.Url + "/weirdmethods/index.php?r=images/index ok", "file written");
+            Assert.Equal("images", File.ReadAllText(Path.Combine(data, @"C:\tmp\data.txt")));
+        }
+    }
+}
