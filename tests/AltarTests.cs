@@ -22,7 +22,7 @@ public class AltarTests
                 "destroyed PrayerRequests", "made Bible", "button \"Genesis\" | button \"Exodus\"", "file written: " + Path.Combine(data, "arc_journey_bible.db"),
                 "label \"Genesis\" | button \"Chapter 1\"", "window \"Genesis\" | label \"1 In the beginning God created the heaven and the earth. 2 And the earth",
                 "label \"Genesis\" | button \"Chapter 1\"", "button \"Genesis\"", "destroyed Bible", "button \"Prayer Requests\"",
-                "118.1", "sound Thank You played on SongManager", "450.0", "sound Arc Journey played on SongManager", "level 0 loaded");
+                "118.1", "sound Thank You played on SongManager", "450.1", "sound Arc Journey played on SongManager", "level 0 loaded");
         }
     }
 

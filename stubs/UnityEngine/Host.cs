@@ -393,6 +393,7 @@ namespace UnityEngine
             private float resumeAt;
             private WWW www;
             private Routine inner;
+            private long steppedIn = -1;
 
             public Routine(MonoBehaviour owner, IEnumerator routine)
             {
@@ -403,11 +404,13 @@ namespace UnityEngine
 
             public bool Ready
             {
-                get { return !done && Time.time >= resumeAt && (www == null || www.isDone) && (inner == null || inner.done); }
+                get { return !done && frames > steppedIn && Time.time >= resumeAt && (www == null || www.isDone) && (inner == null || inner.done); }
             }
 
+            /// <summary>Runs to the next yield; it resumes on a later frame once what it yielded is ready.</summary>
             public void Step()
             {
+                steppedIn = frames;
                 resumeAt = 0;
                 www = null;
                 inner = null;
