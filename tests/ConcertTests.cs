@@ -24,7 +24,7 @@ public class ConcertTests
         string output = Player.RunIn(data, "1 press Select All\n2 press Concert\n" + monitors +
             "1600 click 5 5\n1600.5 press Back to Etude Menu\n1602 press Exit\n", "--seconds", "1700");
         Player.InOrder(output, "level 1 loaded", "level 2 loaded", "level 3 loaded", "level 4 loaded", "level 5 loaded",
-            "level 6 loaded", "sound danceWithMeSong played", "OutroCamera activated", "animation played on OutroCamera",
+            "level 6 loaded", "sound danceWithMeSong played", "OutroCamera activated", "message LowerCurtain to Curtain", "message StartOutro to OutroCamera", "animation played on OutroCamera",
             "level 7 loaded", "movie credits movie playing", "level 0 loaded", "button \"Credits\" | button \"Meh\"", "quit");
         string config = File.ReadAllText(Path.Combine(data, "config.props"));
         Assert.Contains("userPlayedAll=true", config);

@@ -150,6 +150,7 @@ namespace UnityEngine
                 MethodInfo m = Host.FindMethod(c.GetType(), methodName, 0);
                 if (m == null) continue;
                 received = true;
+                Host.Log("message " + methodName + " to " + name);
                 Host.Invoke(c, m, null);
             }
             if (!received) Host.Log("SendMessage " + methodName + " has no receiver on " + name);
