@@ -71,20 +71,14 @@ namespace UnityEngine
         }
     }
 
-    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+    public enum ForceMode { Acceleration }
 
     public class Rigidbody : Component
     {
         public Vector3 velocity;
-        public float mass = 1;
 
-        public void AddForce(Vector3 force, ForceMode mode)
-        {
-            if (mode == ForceMode.Acceleration) velocity += force * Time.deltaTime;
-            else if (mode == ForceMode.Force) velocity += force * (Time.deltaTime / mass);
-            else if (mode == ForceMode.Impulse) velocity += force / mass;
-            else velocity += force;
-        }
+        /// <summary>Only acceleration is asked for: the velocity changes by it over the frame.</summary>
+        public void AddForce(Vector3 force, ForceMode mode) { velocity += force * Time.deltaTime; }
     }
 
     public class AudioClip : Object
@@ -118,8 +112,6 @@ namespace UnityEngine
             bools[param] = value;
             Host.Log("animator " + name + " " + param + "=" + (value ? "true" : "false"));
         }
-
-        public bool GetBool(string param) { return bools.TryGetValue(param, out bool v) && v; }
 
         internal override void Cloned() { bools = new Dictionary<string, bool>(bools); }
     }
@@ -160,10 +152,8 @@ namespace UnityEngine
 
     public class Texture2D : Texture
     {
-        private readonly Color[] pixels;
-        public Texture2D(int width, int height) { this.width = width; this.height = height; pixels = new Color[width * height]; }
-        public void SetPixel(int x, int y, Color color) { pixels[y * width + x] = color; }
-        public Color GetPixel(int x, int y) { return pixels[y * width + x]; }
+        public Texture2D(int width, int height) { this.width = width; this.height = height; }
+        public void SetPixel(int x, int y, Color color) { }
         public void Apply() { }
     }
 
@@ -177,6 +167,5 @@ namespace UnityEngine
     public static class Debug
     {
         public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-        public static void Log(object message) { Host.Log(message?.ToString()); }
     }
 }

@@ -43,8 +43,6 @@ namespace UnityEngine
             return url;
         }
 
-        public static bool Quitting { get { return quit; } }
-
         public static void Log(string message)
         {
             if (building) return;

@@ -103,6 +103,5 @@ namespace UnityEngine
     {
         internal static System.Random source = new System.Random(1);
         public static int Range(int min, int max) { return max <= min ? min : source.Next(min, max); }
-        public static float Range(float min, float max) { return min + (float)source.NextDouble() * (max - min); }
     }
 }
