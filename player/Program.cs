@@ -79,6 +79,7 @@ public static class Script
             {
                 case "press": action = () => Host.Press(rest); break;
                 case "slide": action = () => Host.Slide(F(a[0])); break;
+                case "scroll": action = () => Host.Scroll(F(a[0])); break;
                 case "show": action = Host.Show; break;
                 case "click": action = () => { if (a.Length == 2) Host.Click(new Vector2(F(a[0]), F(a[1]))); else Host.Click(rest); }; break;
                 case "tap": action = () => { Vector2? p = a.Length == 2 ? new Vector2(F(a[0]), F(a[1])) : Host.PointOf(rest); if (p != null) Host.Tap(p.Value); else Host.Log("tap: nothing tagged " + rest + " in view"); }; break;

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Singleton that picks the text view by platform: touch labels on Android and iPhone, desktop
-/// labels everywhere else.
+/// Singleton that picks the text view by platform: touch labels on Android, which alone gets touch
+/// input from InputHandlerFactory, desktop labels everywhere else.
 /// </summary>
 public class TextLabelFactory {
 	private static TextLabelFactory me = new TextLabelFactory();
@@ -14,8 +14,7 @@ public class TextLabelFactory {
 	}
 
 	private bool IsMobile() {
-		return Application.platform == RuntimePlatform.Android ||
-			Application.platform == RuntimePlatform.IPhonePlayer;
+		return Application.platform == RuntimePlatform.Android;
 	}
 
 	/// <summary>

@@ -15,13 +15,16 @@ public class AltarTests
             server.Files["/prayers.txt"] = InfoServer.Frame("Ruth Calloway|Pray for my father.", "Daniel Okafor|Pray for our youth group.");
             string data = Player.NewFolder();
             string output = Player.RunIn(data, "1 press Arc Journey\n1.5 press Thank You\n2 press Altar\n5 press Prayer Requests\n7 press Back\n" +
-                "8 press Bible\n10 press Genesis\n11 press Chapter 1\n12 press Back\n13 press Back\n14 press Back\n500 press Back to Etude Menu\n",
+                "8 press Bible\n10 scroll 1836\n11 press Psalms\n12 scroll 2244\n13 press Chapter 23\n14 press Back\n15 press Back\n16 scroll 4284\n" +
+                "17 press John\n18 press Chapter 1\n19 press Back\n20 press Chapter 2\n21 press Back\n22 press Back\n23 press Back\n500 press Back to Etude Menu\n",
                 "--seconds", "501", "--server", server.Url);
             Player.InOrder(output, "level 8 loaded", "sound Arc Journey played on SongManager", "text \"Join me in worshipping the Lord\"",
                 "request " + server.Url + "/prayers.txt ok", "label \"\nRuth Calloway\nPray for my father.\n\nDaniel Okafor\nPray for our youth group.\n\n\"",
                 "destroyed PrayerRequests", "made Bible", "button \"Genesis\" | button \"Exodus\"", "file written: " + Path.Combine(data, "arc_journey_bible.db"),
-                "label \"Genesis\" | button \"Chapter 1\"", "window \"Genesis\" | label \"1 In the beginning God created the heaven and the earth. 2 And the earth",
-                "label \"Genesis\" | button \"Chapter 1\"", "button \"Genesis\"", "destroyed Bible", "button \"Prayer Requests\"",
+                "scroll view 1836 | button \"Psalms\"", "label \"Psalms\" | scroll view 0 | button \"Chapter 1\"", "scroll view 2244 | button \"Chapter 23\"",
+                "window \"Psalms\" | scroll view 0 | label \"1 The LORD is my shepherd; I shall not want.", "scroll view 4284 | button \"John\"",
+                "window \"John\" | scroll view 0 | label \"1 In the beginning was the Word", "window \"John\" | scroll view 0 | slider",
+                "label \"John\" | scroll view 0 | button \"Chapter 1\"", "button \"Genesis\"", "destroyed Bible", "button \"Prayer Requests\"",
                 "118.1", "sound Thank You played on SongManager", "450.1", "sound Arc Journey played on SongManager", "level 0 loaded");
         }
     }

@@ -24,7 +24,7 @@ public class InfoTests
         {
             server.Files["/offers.bundle"] = File.ReadAllText(Path.Combine(System.AppContext.BaseDirectory, "../../../../stubs/InfoServer/offers.bundle"));
             Player.InOrder(Player.Run("3 press Back\n", "--level", "10", "--seconds", "12", "--server", server.Url),
-                "offers.bundle ok", "window \"Jonas Wren Offers\" | label \"Jonas Wren's offers are currently offline.\"", "made Offers Showcase",
+                "offers.bundle ok", "window \"Jonas Wren Offers\" | scroll view 0 | label \"Jonas Wren's offers are currently offline.\"", "made Offers Showcase",
                 "MainCamera deactivated", "pressed \"Back\"", "level 0 loaded");
             server.Files["/offers.bundle"] = "Another Asset\n";
             string wrong = Player.Run("", "--level", "10", "--seconds", "12", "--server", server.Url);

@@ -7,8 +7,9 @@ public class SceneTests
     [Fact]
     public void TheAuthorsTestScenesRun()
     {
-        string list = Player.Run("", "--level", "Test", "--seconds", "1");
-        Assert.Contains("screen: " + string.Join(" | ", System.Linq.Enumerable.Repeat("button \"Button\"", 10)) + "\n", list);
+        string buttons = string.Join(" | ", System.Linq.Enumerable.Repeat("button \"Button\"", 10)) + "\n";
+        Player.InOrder(Player.Run("1 scroll 640\n2 scroll 100000\n", "--level", "Test", "--seconds", "3"),
+            "screen: scroll view 0 | " + buttons, "screen: scroll view 640 | " + buttons, "screen: scroll view 63700 | " + buttons);
         Player.InOrder(Player.Run("", "--level", "MainMenu", "--seconds", "1"), "vertical scrollbar 0", "horizontal scrollbar 0.5");
         Player.InOrder(Player.Run("", "--level", "DwmTest", "--seconds", "2"), "1.03 go activated");
         Player.InOrder(Player.Run("1 press Start\n", "--level", "DanceWithMeTest", "--seconds", "3"), "garnonoGuitarPrefab1a activated", "2.03 sound audioClip played");

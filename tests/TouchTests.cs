@@ -19,6 +19,9 @@ public class TouchTests
             "window \"Genesis\" | label \"1 In the beginning God created", "at y 0, font 30", "at y -300, font 30", "at y -300, font 31",
             "at y -300, font 100", "pressed \"Back\"", "button \"Chapter 1\"");
         Assert.DoesNotContain("font 101", output);
+
+        output = Player.Run("1 press Bible\n2 press Genesis\n3 press Chapter 1\n4 slide 60\n", "--platform", "IPhonePlayer", "--level", "8", "--seconds", "5");
+        Player.InOrder(output, "window \"Genesis\" | scroll view 0 | label \"1 In the beginning God created", "font 30 | slider 30", "font 60 | slider 60");
     }
 
     static AndroidInputHandler Handler()

@@ -1,6 +1,7 @@
 // Stand-in for the engine's immediate-mode GUI (UnityEngine.GUI, GUILayout, skins and styles):
 // every call records what it draws for the host to print, and a Button or Toggle answers true on
-// the frame that a scripted press names its text (or its image's name). Plain: no drawing.
+// the frame that a scripted press names its text (or its image's name), and a scroll view moves by
+// a scripted scroll. Plain: no drawing.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -93,9 +94,9 @@ namespace UnityEngine
 
         public static void EndGroup() { }
 
-        public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect) { return scrollPosition; }
+        public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect) { return Host.DrawScrollView(scrollPosition, viewRect.height - position.height); }
 
-        public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect, GUIStyle horizontalScrollbar, GUIStyle verticalScrollbar) { return scrollPosition; }
+        public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect, GUIStyle horizontalScrollbar, GUIStyle verticalScrollbar) { return Host.DrawScrollView(scrollPosition, viewRect.height - position.height); }
 
         public static void EndScrollView() { }
     }
@@ -120,11 +121,11 @@ namespace UnityEngine
 
         public static void FlexibleSpace() { }
 
-        public static Vector2 BeginScrollView(Vector2 scrollPosition, params GUILayoutOption[] options) { return scrollPosition; }
+        public static Vector2 BeginScrollView(Vector2 scrollPosition, params GUILayoutOption[] options) { return Host.DrawScrollView(scrollPosition, float.MaxValue); }
 
-        public static Vector2 BeginScrollView(Vector2 scrollPosition, GUIStyle style, params GUILayoutOption[] options) { return scrollPosition; }
+        public static Vector2 BeginScrollView(Vector2 scrollPosition, GUIStyle style, params GUILayoutOption[] options) { return Host.DrawScrollView(scrollPosition, float.MaxValue); }
 
-        public static Vector2 BeginScrollView(Vector2 scrollPosition, bool alwaysShowHorizontal, bool alwaysShowVertical, GUIStyle horizontalScrollbar, GUIStyle verticalScrollbar, params GUILayoutOption[] options) { return scrollPosition; }
+        public static Vector2 BeginScrollView(Vector2 scrollPosition, bool alwaysShowHorizontal, bool alwaysShowVertical, GUIStyle horizontalScrollbar, GUIStyle verticalScrollbar, params GUILayoutOption[] options) { return Host.DrawScrollView(scrollPosition, float.MaxValue); }
 
         public static void EndScrollView() { }
 

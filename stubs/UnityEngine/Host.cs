@@ -29,7 +29,7 @@ namespace UnityEngine
         private static readonly List<string> watched = new List<string>();
         private static string press, lastScreen;
         private static bool pressTaken, show, building;
-        private static float? slide;
+        private static float? slide, scroll;
         private static long frames;
 
         private static readonly Dictionary<string, string> redirects = new Dictionary<string, string>();
@@ -85,6 +85,9 @@ namespace UnityEngine
         public static void Press(string text) { press = text; pressTaken = false; }
 
         public static void Slide(float value) { slide = value; }
+
+        /// <summary>Moves the next scroll view drawn down by dy pixels (up when negative), as the wheel would.</summary>
+        public static void Scroll(float dy) { scroll = dy; }
 
         public static void Show() { show = true; }
 
@@ -176,6 +179,7 @@ namespace UnityEngine
             if (press != null && !pressTaken) Log("press: nothing drawn named \"" + press + "\"");
             press = null;
             slide = null;
+            scroll = null;
             EndFrame();
         }
 
@@ -323,6 +327,15 @@ namespace UnityEngine
             if (slide != null) { value = Math.Max(Math.Min(min, max), Math.Min(Math.Max(min, max), slide.Value)); slide = null; }
             drawn.Add(kind + " " + value);
             return value;
+        }
+
+        /// <summary>Kept within 0 and the content's height less the view's height, as the engine keeps it.</summary>
+        internal static Vector2 DrawScrollView(Vector2 position, float maxY)
+        {
+            if (scroll != null) { position.y += scroll.Value; scroll = null; }
+            position.y = Math.Max(0, Math.Min(maxY, position.y));
+            drawn.Add("scroll view " + position.y);
+            return position;
         }
 
         // ---- calls into the game's scripts ----
