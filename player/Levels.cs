@@ -171,6 +171,16 @@ public static class Levels
             light.AddComponent<LightFade>();
         }
 
+        // Man of Sorrows and Hope swap Garnono for this prefab, which plays his part from the swap on.
+        Camera[] stage = cams.ToArray();
+        bool swap = level == 2 || level == 5;
+        if (swap)
+        {
+            GameObject garnono = Musician(0, stage);
+            Add(garnono, handler + band[0]);
+            values.AddRange(new object[] { level == 2 ? "garnonoFingeringGuitar" : "garnonoFingerPluckPrefab", Host.Prefab(garnono) });
+        }
+
         GameObject root = Obj("SceneRoot", "SceneRoot");
         root.AddComponent<AudioSource>();
         Obj("Title", parent: root).AddComponent<GUIText>();
@@ -180,16 +190,23 @@ public static class Levels
             "marisaPodiumPrefab", Podium("Marisa"), "carlPodiumPrefab", Podium("Carl"),
             "aboutSongPrefab", AboutSong(name));
 
-        Camera[] stage = cams.ToArray();
         for (int i = 0; i < band.Length; i++)
         {
-            GameObject musician = Obj(band[i], band[i]);
-            musician.AddComponent<Animator>();
+            GameObject musician = Musician(i, stage);
+            if (swap && i == 0) continue;
             if (Add(musician, name + band[i]) == null) Add(musician, handler + band[i]);
-            Area(musician, 100 + 250 * i, 250, 200, 300, stage);
         }
         Area(Obj("Monitor", "Monitor"), 1100, 600, 150, 150, stage);
         Obj("MessageReceiver", "MessageReceiver").AddComponent<MainSceneMessageReceiver>();
+    }
+
+    /// <summary>A musician on the stage, tagged with their name, with a collider at their place.</summary>
+    static GameObject Musician(int i, Camera[] stage)
+    {
+        GameObject musician = Obj(band[i], band[i]);
+        musician.AddComponent<Animator>();
+        Area(musician, 100 + 250 * i, 250, 200, 300, stage);
+        return musician;
     }
 
     static GameObject AboutSong(string name)

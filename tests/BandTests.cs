@@ -23,7 +23,17 @@ public class BandTests
     public void TheMonitorShowsTheSongsNoteAndBackResumes()
     {
         string output = Player.Run("60 click Monitor\n62 press Back\n", "--level", "2", "--seconds", "63");
-        Player.InOrder(output, "deactivated", "made ManOfSorrows about song", "window \"About\"", "pressed \"Back\"", "activated", "destroyed ManOfSorrows about song", "screen: (nothing)");
+        Player.InOrder(output, "LeftCamera deactivated", "made ManOfSorrows about song", "window \"About\" | scroll view 0 | label \"The bible speaks of Jesus being despised",
+            "pressed \"Back\"", "LeftCamera activated", "destroyed ManOfSorrows about song", "screen: (nothing)");
+    }
+
+    [Fact]
+    public void TheGarnonoSwappedInPlaysHisPartFromTheSwapAndOpensHisPodium()
+    {
+        string output = Player.Run("100 click Garnono\n101 press Back\n", "--level", "2", "--seconds", "214");
+        Player.InOrder(output, "45.07 Garnono deactivated", "made Garnono", "45.13 animator Garnono play=true", "made Garnono podium",
+            "label \"Although He is King of Kings", "pressed \"Back\"", "destroyed Garnono podium", "213.12 animator Garnono dropHand=true");
+        Assert.DoesNotContain("nothing tagged Garnono", output);
     }
 
     [Fact]
