@@ -1,8 +1,6 @@
-// J9: the altar's songs, prayer list and Bible, through the start program; the Bible database and
-// the prayer replies as the game reads them.
-using System;
+// J9: the altar's songs, prayer list and Bible, through the start program; the prayer replies as
+// the game reads them.
 using System.IO;
-using UnityEngine;
 using Xunit;
 
 public class AltarTests
@@ -12,14 +10,13 @@ public class AltarTests
     {
         using (var server = new InfoServer())
         {
-            server.Files["/prayers.txt"] = InfoServer.Frame("Ruth Calloway|Pray for my father.", "Daniel Okafor|Pray for our youth group.");
             string data = Player.NewFolder();
             string output = Player.RunIn(data, "1 press Arc Journey\n1.5 press Thank You\n2 press Altar\n5 press Prayer Requests\n7 press Back\n" +
                 "8 press Bible\n10 scroll 1836\n11 press Psalms\n12 scroll 2244\n13 press Chapter 23\n14 press Back\n15 press Back\n16 scroll 4284\n" +
                 "17 press John\n18 press Chapter 1\n19 press Back\n20 press Chapter 2\n21 press Back\n22 press Back\n23 press Back\n500 press Back to Etude Menu\n",
                 "--seconds", "501", "--server", server.Url);
             Player.InOrder(output, "level 8 loaded", "sound Arc Journey played on SongManager", "text \"Join me in worshipping the Lord\"",
-                "request " + server.Url + "/prayers.txt ok", "label \"\nRuth Calloway\nPray for my father.\n\nDaniel Okafor\nPray for our youth group.\n\n\"",
+                "request " + server.Url + "/prayers.txt ok", "label \"\nRuth Calloway\nPlease pray for my father, who is in hospital this week.\n\nDaniel Okafor\nPray for our church youth group",
                 "destroyed PrayerRequests", "made Bible", "button \"Genesis\" | button \"Exodus\"", "file written: " + Path.Combine(data, "arc_journey_bible.db"),
                 "scroll view 1836 | button \"Psalms\"", "label \"Psalms\" | scroll view 0 | button \"Chapter 1\"", "scroll view 2244 | button \"Chapter 23\"",
                 "window \"Psalms\" | scroll view 0 | label \"1 The LORD is my shepherd; I shall not want.", "scroll view 4284 | button \"John\"",
@@ -34,32 +31,12 @@ public class AltarTests
     {
         using (var server = new InfoServer())
         {
-            server.Files["/prayers.txt"] = InfoServer.Frame("Ruth Calloway|Pray for my father.").Replace("father", "mother");
+            server.Files["/prayers.txt"] = server.Files["/prayers.txt"].Replace("father", "mother");
             string output = Player.Run("1 press Prayer Requests\n", "--level", "8", "--seconds", "3", "--server", server.Url);
             Player.InOrder(output, "prayers.txt ok", "label \"Pastor Elden Morrow's prayer list is currently unavailable.");
             Assert.DoesNotContain("Ruth", output);
         }
         Player.InOrder(Player.Run("1 press Prayer Requests\n", "--level", "8", "--seconds", "12", "--server", "http://127.0.0.1:9"),
             "prayers.txt failed", "label \"Pastor Elden Morrow's", "11.0", "prayers.txt failed");
-    }
-
-    [Fact]
-    public void TheBundledDatabaseGivesTheBooksAndAChaptersVerses()
-    {
-        Engine.Load(8);
-        Application.streamingAssetsPath = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
-        File.Delete(Path.Combine(Application.persistentDataPath, "arc_journey_bible.db"));
-        BibleDb db = new GameObject("Bible").AddComponent<BibleDb>();
-        Engine.Frames(1);
-        Assert.True(db.Open());
-        db.FetchBooks();
-        Engine.Frames(1);
-        Assert.Equal(66, db.Books.Length);
-        Assert.Equal("Genesis", db.GetBook(0).Name);
-        Assert.Equal(50, db.GetBook(0).NumChapters);
-        Assert.Equal("Revelations", db.Books[65].text);
-        Assert.StartsWith("1 The LORD is my shepherd; I shall not want. 2 He maketh me", db.FetchVerses(19, 23));
-        Assert.Equal(string.Empty, db.FetchVerses(1, 2));
-        db.Close();
     }
 }

@@ -39,9 +39,9 @@ public class BandTests
     [Fact]
     public void AClickOnNothingOffersTheWayBackToTheMenu()
     {
-        string output = Player.Run("5 click Carl\n30 click 5 5\n40 click 5 5\n40.5 press Back to Etude Menu\n", "--level", "1", "--seconds", "41");
-        Player.InOrder(output, "5.03 screen: button \"Back to Etude Menu\"", "screen: (nothing)", "30.03 screen: button \"Back to Etude Menu\"",
-            "screen: (nothing)", "40.03 screen: button \"Back to Etude Menu\"", "pressed \"Back to Etude Menu\"", "level 0 loaded");
+        string output = Player.Run("5 click Carl\n40 click 5 5\n40.5 press Back to Etude Menu\n", "--level", "1", "--seconds", "41");
+        Player.InOrder(output, "5.03 screen: button \"Back to Etude Menu\"", "screen: (nothing)",
+            "40.03 screen: button \"Back to Etude Menu\"", "pressed \"Back to Etude Menu\"", "level 0 loaded");
         Assert.DoesNotContain("made Carl podium", output);
     }
 

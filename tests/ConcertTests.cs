@@ -1,5 +1,6 @@
 // J3 and J7: the concert plays the selected songs in order, and the finale, through the start program.
 using System.IO;
+using UnityEngine;
 using Xunit;
 
 public class ConcertTests
@@ -29,5 +30,17 @@ public class ConcertTests
         string config = File.ReadAllText(Path.Combine(data, "config.props"));
         Assert.Contains("userPlayedAll=true", config);
         Assert.Contains("showVideo=true", config);
+
+        // The curtain that the finale sends LowerCurtain comes down one unit a second and stops at the bottom.
+        Engine.Load(6);
+        var curtain = new GameObject("Curtain");
+        curtain.transform.localPosition = new Vector3(0, 12, 0);
+        curtain.AddComponent<DanceWithMeCurtain>();
+        Engine.Frames(1);
+        curtain.SendMessage("LowerCurtain");
+        Engine.Frames(150);
+        Assert.InRange(curtain.transform.localPosition.y, 6.9f, 7.1f);
+        Engine.Frames(300);
+        Assert.InRange(curtain.transform.localPosition.y, 2.7f, 2.7404f);
     }
 }

@@ -1,4 +1,4 @@
-// Test helpers: run the start program on an input script, serve info-server replies from inside
+// Test helpers: run the start program on an input script, serve the info server's files from inside
 // the test run, and run frames of the engine stand-in in this process.
 using System;
 using System.Collections.Generic;
@@ -54,7 +54,7 @@ public static class Player
     }
 }
 
-/// <summary>A web server on this machine for the duration of a test, serving fixed replies by path.</summary>
+/// <summary>A web server on this machine for the duration of a test, serving the files of stubs/InfoServer, or other replies, by path.</summary>
 public sealed class InfoServer : IDisposable
 {
     private readonly HttpListener listener = new HttpListener();
@@ -69,15 +69,10 @@ public sealed class InfoServer : IDisposable
         probe.Stop();
         Url = "http://127.0.0.1:" + port;
         listener.Prefixes.Add(Url + "/");
+        foreach (string file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "../../../../stubs/InfoServer")))
+            Files["/" + Path.GetFileName(file)] = File.ReadAllText(file);
         listener.Start();
         Task.Run(Serve);
-    }
-
-    /// <summary>A reply framed as the info server frames it, with the checksum made by the game's Crc.</summary>
-    public static string Frame(params string[] lines)
-    {
-        string body = "{\n" + string.Join("\n", lines) + "\n}";
-        return body + "~" + new Crc(477599, body.ToCharArray()).GetCrc() + "~\n";
     }
 
     private async Task Serve()

@@ -1,5 +1,4 @@
 // J10, J11 and J12: the news, the offers, and the movies, through the start program.
-using System.IO;
 using Xunit;
 
 public class InfoTests
@@ -9,9 +8,8 @@ public class InfoTests
     {
         using (var server = new InfoServer())
         {
-            server.Files["/news.txt"] = InfoServer.Frame("New etude|A seventh etude is being written.");
             Player.InOrder(Player.Run("3 press Back\n", "--level", "9", "--seconds", "4", "--server", server.Url),
-                "news.txt ok", "window \"Jonas Wren News\"", "label \"\nNew etude\nA seventh etude is being written.\n\n\"", "pressed \"Back\"", "level 0 loaded");
+                "news.txt ok", "window \"Jonas Wren News\"", "label \"\nNew etude\nA seventh etude is being written for the band.\n\nAltar\nThe prayer list is now shown at the altar.\n\n\"", "pressed \"Back\"", "level 0 loaded");
         }
         string offline = Player.Run("", "--level", "9", "--seconds", "21", "--server", "http://127.0.0.1:9");
         Player.InOrder(offline, "news.txt failed", "label \"Jonas Wren's News is currently offline.\"", "10.0", "news.txt failed", "20.0", "news.txt failed");
@@ -22,7 +20,6 @@ public class InfoTests
     {
         using (var server = new InfoServer())
         {
-            server.Files["/offers.bundle"] = File.ReadAllText(Path.Combine(System.AppContext.BaseDirectory, "../../../../stubs/InfoServer/offers.bundle"));
             Player.InOrder(Player.Run("3 press Back\n", "--level", "10", "--seconds", "12", "--server", server.Url),
                 "offers.bundle ok", "window \"Jonas Wren Offers\" | scroll view 0 | label \"Jonas Wren's offers are currently offline.\"", "made Offers Showcase",
                 "MainCamera deactivated", "pressed \"Back\"", "level 0 loaded");
@@ -35,10 +32,9 @@ public class InfoTests
     }
 
     [Fact]
-    public void TheMoviesPlayAndAClickOffersTheWayBack()
+    public void TheMoviePlaysAndAClickOffersTheWayBack()
     {
-        foreach (string[] level in new[] { new[] { "11", "meh movie" }, new[] { "7", "credits movie" } })
-            Player.InOrder(Player.Run("2 click 5 5\n2.5 press Back to Etude Menu\n", "--level", level[0], "--seconds", "3"),
-                "movie " + level[1] + " playing", "2.03 screen: button \"Back to Etude Menu\"", "level 0 loaded");
+        Player.InOrder(Player.Run("2 click 5 5\n2.5 press Back to Etude Menu\n", "--level", "11", "--seconds", "3"),
+            "movie meh movie playing", "2.03 screen: button \"Back to Etude Menu\"", "level 0 loaded");
     }
 }

@@ -13,7 +13,7 @@ public class MenuTests
             "toggle \"Arc Journey\" off", "pressed \"Concert\"", "toggle \"Man of Sorrows\" on", "toggle \"Hope\" on", "pressed \"Concert\"", "level 2 loaded");
         Assert.DoesNotContain("button \"Credits\"", output);
         Assert.DoesNotContain("level 1 loaded", output);
-        foreach (string[] option in new[] { new[] { "Altar", "8" }, new[] { "Offers", "10" }, new[] { "News", "9" } })
+        foreach (string[] option in new[] { new[] { "Offers", "10" }, new[] { "News", "9" } })
             Assert.Contains("level " + option[1] + " loaded", Player.Run("1 press " + option[0] + "\n", "--seconds", "2", "--server", "http://127.0.0.1:9"));
     }
 

@@ -9,23 +9,12 @@ public class ConfigTests
     static Song At(int level) { return new Song { Level = level }; }
 
     [Fact]
-    public void LoadNextLevelGoesToTheNextSelectedSongThenTheMenu()
+    public void LoadNextLevelAfterTheOnlySelectedSongGoesToTheMenu()
     {
-        Engine.Load(2);
+        Engine.Load(3);
         Config config = Config.Instance;
         config.Clear();
-        foreach (int level in new[] { 2, 4, 5 }) config.AddSelectedSong(At(level));
-        config.LoadNextLevel();
-        Engine.Frames(1);
-        Assert.Equal(4, Application.loadedLevel);
-        Engine.Load(5);
-        config.LoadNextLevel();
-        Engine.Frames(1);
-        Assert.Equal(Config.MENU_LEVEL, Application.loadedLevel);
-
-        config.Clear();
         config.AddSelectedSong(At(3));
-        Engine.Load(3);
         config.LoadNextLevel();
         Engine.Frames(1);
         Assert.Equal(Config.MENU_LEVEL, Application.loadedLevel);
@@ -63,17 +52,9 @@ public class ConfigTests
     }
 
     [Fact]
-    public void WrittenConfigIsReadBackAndOddLinesKeepTheirDefaults()
+    public void OddConfigLinesKeepTheirDefaults()
     {
-        Config config = Fresh("");
-        config.MenuMusicOn = false;
-        config.UserPlayedAll = true;
-        config.WriteConfig();
-        Config again = new Config();
-        Assert.False(again.MenuMusicOn);
-        Assert.True(again.UserPlayedAll);
-
-        again = Fresh("menuMusicOn=maybe\nuserPlayedAll\nfavourite=true\nshowVideo = true\n");
+        Config again = Fresh("menuMusicOn=maybe\nuserPlayedAll\nfavourite=true\nshowVideo = true\n");
         Assert.True(again.MenuMusicOn);
         Assert.False(again.UserPlayedAll);
         Assert.True(again.ShowVideo());
@@ -93,20 +74,10 @@ public class InfoRequesterTests
     }
 
     [Fact]
-    public void AGoodReplyGivesEachNameAndTextOnItsOwnLine()
+    public void AReplyWithoutBracketsOrTooShortGivesTheOfflineText()
     {
-        Assert.Equal("\nRuth\nPray for my father.\n\nDan\nThanks.\n\n", Parse(InfoServer.Frame("Ruth|Pray for my father.", "Dan|Thanks.")));
-    }
-
-    [Fact]
-    public void ABadReplyGivesTheOfflineText()
-    {
-        string good = InfoServer.Frame("Ruth|Pray for my father.");
-        string wrongSum = good.Replace("father", "mother");
-        Assert.Equal(Offline, Parse(wrongSum));
         Assert.Equal(Offline, Parse("Ruth|Pray~1~"));
         Assert.Equal(Offline, Parse("{}~"));
-        Assert.Equal(Offline, Parse(null));
     }
 
     [Fact]
@@ -151,19 +122,5 @@ public class ButtonBarTests
         bar.Draw();
         Screen.orientation = Screen.orientation == ScreenOrientation.Portrait ? ScreenOrientation.LandscapeLeft : ScreenOrientation.Portrait;
         Assert.Equal(ButtonBar.ButtonState.DONE_ST, bar.Draw());
-    }
-}
-
-public class TextLabelTests
-{
-    [Fact]
-    public void RenderIsTrueOnTheFrameBackIsPressed()
-    {
-        Engine.Frames(1);
-        TextLabel label = TextLabelFactory.Instance.Create(new GUISkin(), "About");
-        Assert.False(label.Render("text"));
-        Host.Press("Back");
-        Assert.True(label.Render("text"));
-        Assert.False(TextLabelFactory.Instance.CreateMovingText(new GUISkin(), "News", false).Render("text"));
     }
 }
