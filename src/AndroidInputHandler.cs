@@ -78,6 +78,8 @@ public class AndroidInputHandler : InputHandler {
             } else if (prevTouchPos.y < currTouchPos.y) {
                 translateY = -singleTouchDistance;
                 text = "Plus: " + translateY;
+            } else {
+                translateY = 0.0f;
             }
             // Storing the current point makes each value a per call delta, not a running total.
             prevTouchPos = currTouchPos;
@@ -98,7 +100,7 @@ public class AndroidInputHandler : InputHandler {
 
         if (touch1.phase == TouchPhase.Began || touch2.phase == TouchPhase.Began) {
             doubleTouchState = DoubleTouchState.START_SCALE_ST;
-            prevDoubleTouchDistance = Vector2.Distance(touch1.position,
+            prevDoubleTouchDistance = doubleTouchDistance = Vector2.Distance(touch1.position,
                 touch2.position);
                 text = "Started touch processing.";
         } else if (touch1.phase == TouchPhase.Ended || 
@@ -112,8 +114,7 @@ public class AndroidInputHandler : InputHandler {
                 touch2.position);
         }
 
-        // The delta uses the distance from the last Moved phase, so on a Began frame it compares
-        // the stale distance with the fresh start.
+        // A Began frame starts both distances afresh, so it reports no change.
         if (doubleTouchState == DoubleTouchState.START_SCALE_ST) {
             float delta = doubleTouchDistance - prevDoubleTouchDistance;
             if (delta > 0.0f) {

@@ -231,12 +231,11 @@ public class BibleDb : MonoBehaviour {
 		open = false;
 	}
 	/// <summary>
-	/// Waits at most one second for an asynchronous open and then queries anyway. If the database
-	/// is still not open, the exception is logged and bookList stays empty.
+	/// Waits, a second at a time, until an asynchronous open has finished, and then queries.
 	/// </summary>
 	private IEnumerator CoFetchBooks ()
 	{
-		if ( false == open ) 
+		while ( false == open ) 
 			yield return new WaitForSeconds(1);
 		
 		bookList = new List<Book>();

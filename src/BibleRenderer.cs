@@ -67,26 +67,24 @@ public abstract class BibleRenderer {
 		bibleTextPosY = 0;
 	}
 	/// <summary>
-	/// windowY is computed from windowHeight before windowHeight is updated, so it uses the value
-	/// from the previous call, which is 0 on the first call. xMax and yMax are assigned widths and
-	/// heights as if they were end coordinates. On a 1000x800 screen: x 25 to 950, y 0 to 680,
-	/// buttons 102 high.
+	/// The window is 95% of the screen wide and centred, 85% high, its top 5% of its height down.
+	/// On a 1000x800 screen: x 25 to 975, y 34 to 714, buttons 102 high.
 	/// </summary>
 	protected void CalculateScreenExtents()
 	{
 		// For books, we want to render a scrolling list
 		windowWidth = Screen.width * 0.95f;
 		windowX = Screen.width * 0.5f - windowWidth * .5f; 
-		windowY = windowHeight * 0.05f;  
 		windowHeight = Screen.height * 0.85f; 
+		windowY = windowHeight * 0.05f;  
 		rect.xMin = windowX; 
 		rect.yMin = windowY;
-		rect.xMax = windowWidth;
-		rect.yMax = windowHeight;
+		rect.xMax = windowX + windowWidth;
+		rect.yMax = windowY + windowHeight;
 		
 		// The buttonHeight would be proportional to the height
-		buttonHeight = rect.yMax * 0.15f; 
-		backButtonHeight = rect.yMax * 0.15f;
+		buttonHeight = rect.height * 0.15f; 
+		backButtonHeight = rect.height * 0.15f;
 	}
 	#endregion 
 	

@@ -127,11 +127,10 @@ public class Config {
 		// One song or none has no next song, so the menu is loaded.
 		if (SelectedSongs.Count > 1) {
 			int currentLevel = Application.loadedLevel;
-			int nextSongIndex = 0;
+			// A scene not in the list leaves the index at -1, which loads the menu.
+			int nextSongIndex = -1;
 			for (int i = 0; i < SelectedSongs.Count; i++) {
 				if (currentLevel == SelectedSongs[i].Level) {
-					// A scene not in the list leaves the index at 0, which would restart at the
-					// first song.
 					nextSongIndex = i + 1;
 				}
 			}

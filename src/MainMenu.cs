@@ -10,7 +10,6 @@ public class MainMenu : MonoBehaviour
 
     void Start()
     {
-        this.vSbarValue = GUILayout.VerticalScrollbar(this.vSbarValue, 1f, 10.0f, 0f);
         this.scrollPos = 0.5f;
     }
 
@@ -23,6 +22,7 @@ public class MainMenu : MonoBehaviour
     {
         // The returned value is stored back each call, otherwise any drag would be lost on the
         // next repaint.
+        this.vSbarValue = GUILayout.VerticalScrollbar(this.vSbarValue, 1f, 10.0f, 0f);
         this.scrollPos = GUILayout.HorizontalScrollbar(scrollPos, 1.0f, 0f, 100.0f, "MyVerticalScrollbar");
     }
 }

@@ -41,11 +41,21 @@ public class OffersLoader : MonoBehaviour {
 	
 	private IEnumerator CoRequestAssets(WWW www) {
 		yield return www;
-		if (string.IsNullOrEmpty(www.error) && www.isDone) {
+		// A request still in flight when another one loaded the bundle shows nothing more.
+		if (assetBundle == null && string.IsNullOrEmpty(www.error) && www.isDone) {
 			CancelInvoke("RequestAssets");
 			// Shows the bundle's main asset and hides this scene's camera in its place.
-			GameObject.Instantiate(www.assetBundle.mainAsset);
+			assetBundle = www.assetBundle;
+			GameObject.Instantiate(assetBundle.mainAsset);
 			sceneCamera.gameObject.SetActive(false);
+		}
+		www.Dispose();
+	}
+	
+	// The bundle is unloaded with the scene, so the next visit can load it again.
+	private void OnDestroy() {
+		if (assetBundle != null) {
+			assetBundle.Unload(false);
 		}
 	}
 }

@@ -38,8 +38,8 @@ public class PodiumRenderer {
     labelHeight = windowHeight * 0.4f;
     rect.xMin = windowX;
     rect.yMin = windowY;
-    rect.xMax = windowWidth;
-    rect.yMax = windowHeight; 
+    rect.xMax = windowX + windowWidth;
+    rect.yMax = windowY + windowHeight; 
   }
                                                
   private void CreateWindow(int windowId) {

@@ -50,8 +50,8 @@ public class ScreenFader : MonoBehaviour
     
 	void OnGUI()
 	{
-		// fade out or in?
-		if (currentScreenOverlayColor != targetScreenOverlayColor)
+		// fade out or in? OnGUI runs for several events a frame, so the fade moves on the repaint alone.
+		if (Event.current.type == EventType.Repaint && currentScreenOverlayColor != targetScreenOverlayColor)
 		{
 			// if fader is very close to target, just set it to the target
 

@@ -20,9 +20,9 @@ public class InfoTests
     {
         using (var server = new InfoServer())
         {
-            Player.InOrder(Player.Run("3 press Back\n", "--level", "10", "--seconds", "12", "--server", server.Url),
+            Player.InOrder(Player.Run("3 press Back\n5 press Offers\n", "--level", "10", "--seconds", "12", "--server", server.Url),
                 "offers.bundle ok", "window \"Jonas Wren Offers\" | scroll view 0 | label \"Jonas Wren's offers are currently offline.\"", "made Offers Showcase",
-                "MainCamera deactivated", "pressed \"Back\"", "level 0 loaded");
+                "MainCamera deactivated", "pressed \"Back\"", "level 0 loaded", "pressed \"Offers\"", "offers.bundle ok", "made Offers Showcase", "MainCamera deactivated");
             server.Files["/offers.bundle"] = "Another Asset\n";
             string wrong = Player.Run("", "--level", "10", "--seconds", "12", "--server", server.Url);
             Player.InOrder(wrong, "offers.bundle failed: CRC Mismatch", "10.0", "offers.bundle failed");

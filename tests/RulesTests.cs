@@ -101,12 +101,12 @@ public class ButtonBarTests
         bar.Reset();
         Assert.Equal(ButtonBar.ButtonState.TRANSLATE_UP_ST, bar.State);
         int frames = 0;
-        while (bar.Draw() == ButtonBar.ButtonState.TRANSLATE_UP_ST) { Engine.Frames(1); frames++; }
+        while (Host.OnGUI(bar.Draw) == ButtonBar.ButtonState.TRANSLATE_UP_ST) { Engine.Frames(1); frames++; }
         Assert.InRange(frames, 2, 20);
         float waitFrom = Time.time;
-        while (bar.Draw() == ButtonBar.ButtonState.WAIT_ST) Engine.Frames(1);
+        while (Host.OnGUI(bar.Draw) == ButtonBar.ButtonState.WAIT_ST) Engine.Frames(1);
         Assert.InRange(Time.time - waitFrom, ExitScene.WAIT_DURATION, ExitScene.WAIT_DURATION + 0.1f);
-        while (bar.Draw() == ButtonBar.ButtonState.TRANSLATE_DOWN_ST) Engine.Frames(1);
+        while (Host.OnGUI(bar.Draw) == ButtonBar.ButtonState.TRANSLATE_DOWN_ST) Engine.Frames(1);
         Assert.Equal(ButtonBar.ButtonState.DONE_ST, bar.State);
     }
 
@@ -116,11 +116,11 @@ public class ButtonBarTests
         var bar = new ExitScene(new GUISkin());
         bar.Reset();
         bar.Abort = true;
-        Assert.Equal(ButtonBar.ButtonState.DONE_ST, bar.Draw());
+        Assert.Equal(ButtonBar.ButtonState.DONE_ST, Host.OnGUI(bar.Draw));
 
         bar.Reset();
-        bar.Draw();
+        Host.OnGUI(bar.Draw);
         Screen.orientation = Screen.orientation == ScreenOrientation.Portrait ? ScreenOrientation.LandscapeLeft : ScreenOrientation.Portrait;
-        Assert.Equal(ButtonBar.ButtonState.DONE_ST, bar.Draw());
+        Assert.Equal(ButtonBar.ButtonState.DONE_ST, Host.OnGUI(bar.Draw));
     }
 }

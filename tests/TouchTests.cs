@@ -1,4 +1,6 @@
 // J13: the touch path, through the start program on Android, and the touch handler's rules.
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -22,6 +24,34 @@ public class TouchTests
 
         output = Player.Run("1 press Bible\n2 press Genesis\n3 press Chapter 1\n4 slide 60\n", "--platform", "IPhonePlayer", "--level", "8", "--seconds", "5");
         Player.InOrder(output, "window \"Genesis\" | scroll view 0 | label \"1 In the beginning God created", "font 30 | slider 30", "font 60 | slider 60");
+    }
+
+    [Fact]
+    public void OnAndroidTheBooksWaitForACopyOfTheDatabaseThatTakesLongerThanASecond()
+    {
+        Engine.Frames(1);
+        string assets = Application.streamingAssetsPath, data = Application.persistentDataPath;
+        RuntimePlatform platform = Application.platform;
+        Application.platform = RuntimePlatform.Android;
+        Application.streamingAssetsPath = Path.Combine(AppContext.BaseDirectory, "../../../../StreamingAssets");
+        Application.persistentDataPath = Player.NewFolder();
+        Host.RequestSeconds = 2;
+        try
+        {
+            BibleDb db = new GameObject("Bible").AddComponent<BibleDb>();
+            Engine.Frames(1);
+            db.Open();
+            db.FetchBooks();
+            Engine.Frames(120);
+            Assert.Equal("Genesis", db.Books[0].text);
+        }
+        finally
+        {
+            Application.platform = platform;
+            Application.streamingAssetsPath = assets;
+            Application.persistentDataPath = data;
+            Host.RequestSeconds = 0;
+        }
     }
 
     static AndroidInputHandler Handler()
@@ -61,7 +91,7 @@ public class TouchTests
             Engine.Frames(1);
             Assert.True(handler.HandleMultiInput());
             Assert.Equal(-dy / 5, handler.TranslateY, 3);
-            Engine.Frames(5);
+            Engine.Frames(6);
             handler.HandleMultiInput();
         }
         Engine.Frames(1);
@@ -77,6 +107,7 @@ public class TouchTests
             Host.Pinch(distance);
             Engine.Frames(1);
             handler.HandleMultiInput();
+            Assert.Equal(0f, handler.TwoPointDistance);
             Engine.Frames(1);
             handler.HandleMultiInput();
             Assert.Equal(System.Math.Sign(distance), handler.TwoPointDistance);

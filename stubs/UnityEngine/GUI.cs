@@ -57,6 +57,15 @@ namespace UnityEngine
         internal GUILayoutOption(float value) { this.value = value; }
     }
 
+    public enum EventType { Repaint }
+
+    /// <summary>The host runs OnGUI once a frame, as the repaint.</summary>
+    public class Event
+    {
+        public static readonly Event current = new Event();
+        public EventType type = EventType.Repaint;
+    }
+
     public static class GUI
     {
         private static GUISkin current;

@@ -15,6 +15,8 @@ namespace UnityEngine
     {
         public static TextWriter Output = Console.Out;
         public static float FrameTime = 1f / 30f;
+        /// <summary>Simulated seconds that a request takes before it is done; 0 finishes it on the frame it is made.</summary>
+        public static float RequestSeconds;
         internal static readonly List<GameObject> scene = new List<GameObject>();
         internal static readonly List<Object> destroyQueue = new List<Object>();
         internal static readonly List<WWW> requests = new List<WWW>();
@@ -28,7 +30,7 @@ namespace UnityEngine
         private static readonly Dictionary<string, DateTime> files = new Dictionary<string, DateTime>();
         private static readonly List<string> watched = new List<string>();
         private static string press, lastScreen;
-        private static bool pressTaken, show, building;
+        private static bool pressTaken, show, building, inGUI;
         private static float? slide, scroll;
         private static long frames;
 
@@ -120,12 +122,13 @@ namespace UnityEngine
             touchFrames.Enqueue(new[] { new Touch { position = point, phase = TouchPhase.Ended } });
         }
 
-        /// <summary>One finger from the point, moved dy up the screen over five frames.</summary>
+        /// <summary>One finger from the point, moved dy up the screen over five frames and held still for one before it lifts.</summary>
         public static void Drag(Vector2 point, float dy)
         {
             touchFrames.Enqueue(new[] { new Touch { position = point, phase = TouchPhase.Began } });
             for (int i = 1; i <= 5; i++)
                 touchFrames.Enqueue(new[] { new Touch { position = new Vector2(point.x, point.y + dy * i / 5), phase = TouchPhase.Moved } });
+            touchFrames.Enqueue(new[] { new Touch { position = new Vector2(point.x, point.y + dy), phase = TouchPhase.Stationary } });
             touchFrames.Enqueue(new[] { new Touch { position = new Vector2(point.x, point.y + dy), phase = TouchPhase.Ended } });
         }
 
@@ -175,7 +178,9 @@ namespace UnityEngine
             foreach (MonoBehaviour mb in scripts) if (mb.Live) Repeats(mb);
             foreach (MonoBehaviour mb in scripts)
                 foreach (Routine r in mb.routines.ToArray()) if (mb.Live && r.Ready) r.Step();
+            inGUI = true;
             foreach (MonoBehaviour mb in Live<MonoBehaviour>()) if (mb.started) Call(mb, "OnGUI");
+            inGUI = false;
             if (press != null && !pressTaken) Log("press: nothing drawn named \"" + press + "\"");
             press = null;
             slide = null;
@@ -188,7 +193,7 @@ namespace UnityEngine
             foreach (WWW www in requests)
             {
                 www.task.Wait(TimeSpan.FromSeconds(15));
-                Log("request " + www.url + (www.error == null ? " ok (" + www.bytes.Length + " bytes)" : " failed: " + www.error));
+                Log("request " + www.url + (www.failure == null ? " ok (" + www.data.Length + " bytes)" : " failed: " + www.failure));
             }
             requests.Clear();
             var items = new List<string>(drawn);
@@ -211,8 +216,9 @@ namespace UnityEngine
 
         private static void LoadNow(int level)
         {
-            foreach (GameObject go in scene)
+            foreach (GameObject go in scene.ToArray())
             {
+                Destroying(go);
                 go.destroyed = true;
                 go.inScene = false;
                 foreach (Component c in go.components) c.destroyed = true;
@@ -236,6 +242,7 @@ namespace UnityEngine
             {
                 foreach (Transform t in go.GetComponentsInChildren<Transform>(true))
                 {
+                    Destroying(t.gameObject);
                     t.gameObject.destroyed = true;
                     t.gameObject.inScene = false;
                     scene.Remove(t.gameObject);
@@ -250,6 +257,13 @@ namespace UnityEngine
                 c.gameObject.components.Remove(c);
             }
             else obj.destroyed = true;
+        }
+
+        /// <summary>Calls OnDestroy on the object's scripts that have woken, as the engine does before it destroys them.</summary>
+        private static void Destroying(GameObject go)
+        {
+            foreach (Component c in go.components.ToArray())
+                if (c is MonoBehaviour mb && mb.awoken && !mb.destroyed) Call(mb, "OnDestroy");
         }
 
         internal static void AddToScene(GameObject go)
@@ -298,9 +312,23 @@ namespace UnityEngine
 
         // ---- what OnGUI draws ----
 
-        internal static void Draw(string item) { drawn.Add(item); }
+        internal static void Draw(string item) { CheckOnGUI(); drawn.Add(item); }
 
-        internal static void DrawLabel(string text, string how = "") { if (!string.IsNullOrEmpty(text)) drawn.Add("label \"" + text + "\"" + how); }
+        /// <summary>The engine's GUI draws only inside OnGUI; elsewhere it throws.</summary>
+        private static void CheckOnGUI()
+        {
+            if (!inGUI) throw new ArgumentException("You can only call GUI functions from inside OnGUI.");
+        }
+
+        /// <summary>Runs GUI code as the frame's OnGUI pass runs it.</summary>
+        public static T OnGUI<T>(Func<T> draw)
+        {
+            inGUI = true;
+            try { return draw(); }
+            finally { inGUI = false; }
+        }
+
+        internal static void DrawLabel(string text, string how = "") { CheckOnGUI(); if (!string.IsNullOrEmpty(text)) drawn.Add("label \"" + text + "\"" + how); }
 
         private static bool Pressed(string text)
         {
@@ -312,20 +340,20 @@ namespace UnityEngine
 
         internal static bool DrawButton(string text)
         {
-            drawn.Add("button \"" + text + "\"");
+            Draw("button \"" + text + "\"");
             return Pressed(text);
         }
 
         internal static bool DrawToggle(bool value, string text)
         {
-            drawn.Add("toggle \"" + text + "\" " + (value ? "on" : "off"));
+            Draw("toggle \"" + text + "\" " + (value ? "on" : "off"));
             return Pressed(text) ? !value : value;
         }
 
         internal static float DrawSlider(string kind, float value, float min, float max)
         {
             if (slide != null) { value = Math.Max(Math.Min(min, max), Math.Min(Math.Max(min, max), slide.Value)); slide = null; }
-            drawn.Add(kind + " " + value);
+            Draw(kind + " " + value);
             return value;
         }
 
@@ -334,7 +362,7 @@ namespace UnityEngine
         {
             if (scroll != null) { position.y += scroll.Value; scroll = null; }
             position.y = Math.Max(0, Math.Min(maxY, position.y));
-            drawn.Add("scroll view " + position.y);
+            Draw("scroll view " + position.y);
             return position;
         }
 

@@ -1,7 +1,9 @@
 // Stand-in for the engine's downloads (UnityEngine.WWW, AssetBundle, Caching): really fetches a
 // URL over HTTP or a file path off the frame loop; a bundle is a text file whose first line names
-// its main asset, checked against the CRC-32 given.
+// its main asset, checked against the CRC-32 given; as in the engine, a bundle whose files are
+// already loaded can't be loaded again until it is unloaded.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
 using System.Text;
@@ -14,8 +16,9 @@ namespace UnityEngine
         private static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
         public readonly string url;
         internal readonly Task task;
-        private byte[] data = new byte[0];
-        private string failure;
+        internal byte[] data = new byte[0];
+        internal string failure;
+        private readonly float readyAt;
         private readonly bool bundle;
         private readonly uint crc;
         private AssetBundle loaded;
@@ -27,6 +30,7 @@ namespace UnityEngine
             this.url = Host.Resolve(url);
             this.bundle = bundle;
             this.crc = crc;
+            readyAt = Time.time + Host.RequestSeconds;
             Host.Log("request " + this.url);
             task = Task.Run(Fetch);
             Host.requests.Add(this);
@@ -36,7 +40,7 @@ namespace UnityEngine
 
         public static WWW LoadFromCacheOrDownload(string url, int version, uint crc) { return new WWW(url, true, crc); }
 
-        public bool isDone { get { return task.IsCompleted; } }
+        public bool isDone { get { return task.IsCompleted && Time.time >= readyAt; } }
         public string error { get { return isDone ? failure : null; } }
         public byte[] bytes { get { return isDone ? data : new byte[0]; } }
         public string text { get { return Encoding.UTF8.GetString(bytes); } }
@@ -45,10 +49,16 @@ namespace UnityEngine
         {
             get
             {
-                if (loaded == null && bundle && isDone && failure == null) loaded = new AssetBundle(text);
+                if (loaded == null && bundle && isDone && failure == null)
+                {
+                    if (AssetBundle.open.Contains(url)) Host.Log("the AssetBundle " + url + " can't be loaded because another AssetBundle with the same files is already loaded");
+                    else loaded = new AssetBundle(text, url);
+                }
                 return loaded;
             }
         }
+
+        public void Dispose() { data = new byte[0]; }
 
         private async Task Fetch()
         {
@@ -89,12 +99,22 @@ namespace UnityEngine
 
     public class AssetBundle : Object
     {
+        internal static readonly HashSet<string> open = new HashSet<string>();
         public readonly Object mainAsset;
+        private readonly string url;
 
-        internal AssetBundle(string content)
+        internal AssetBundle(string content, string url)
         {
             string first = content.Split('\n')[0].Trim();
             mainAsset = Host.Prefab(new GameObject(first.Length > 0 ? first : "Asset"));
+            this.url = url;
+            open.Add(url);
+        }
+
+        public void Unload(bool unloadAllLoadedObjects)
+        {
+            open.Remove(url);
+            destroyed = true;
         }
     }
 
