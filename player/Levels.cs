@@ -34,7 +34,9 @@ public static class Levels
         Host.RegisterLevel(100, "Test", () => Add(Obj("Test"), "Test"));
         Host.RegisterLevel(101, "MainMenu", () => Add(Obj("MainMenu"), "MainMenu"));
         Host.RegisterLevel(102, "DwmTest", () => Fill(Add(Obj("DwmTest"), "DwmTest"), "go", Obj("go", active: false)));
-        Host.RegisterLevel(103, "DanceWithMeTest", () => GuitarTest("DanceWithMeTest", "garnonoGuitarPrefab1a", Obj("garnonoGuitarPrefab1a", active: false), "garnonoGuitarPrefab1b", Obj("garnonoGuitarPrefab1b")));
+        Host.RegisterLevel(103, "DanceWithMeTest", () => GuitarTest("DanceWithMeTest", "garnonoGuitarPrefab1a", Obj("garnonoGuitarPrefab1a", active: false), "garnonoGuitarPrefab1b", Obj("garnonoGuitarPrefab1b"),
+            "garnonoGuitarPrefab2", Host.Prefab(Obj("guitar 2")), "garnonoGuitarPrefab3", Host.Prefab(Obj("guitar 3")), "garnonoFingerPluckPrefab1", Host.Prefab(Obj("finger pluck 1")),
+            "garnonoFingerPluckPrefab2", Host.Prefab(Obj("finger pluck 2")), "garnonoFingerPluckPrefab3", Host.Prefab(Obj("finger pluck 3")), "guitarPickPrefab", Host.Prefab(Obj("pick"))));
         Host.RegisterLevel(104, "DanceWithMeTest1", () => GuitarTest("DanceWithMeTest1", "garnonoGuitarPickPart3Prefabs", Parts("pick part 3")));
         Host.RegisterLevel(105, "WWWTest", () => Add(Obj("WWWTest"), "WWWTest"));
     }
@@ -197,6 +199,7 @@ public static class Levels
             if (Add(musician, name + band[i]) == null) Add(musician, handler + band[i]);
         }
         Area(Obj("Monitor", "Monitor"), 1100, 600, 150, 150, stage);
+        Area(Obj("Stage"), 0, 100, 1280, 140, stage);
         Obj("MessageReceiver", "MessageReceiver").AddComponent<MainSceneMessageReceiver>();
     }
 

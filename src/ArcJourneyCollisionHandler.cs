@@ -121,6 +121,11 @@ public class ArcJourneyCollisionHandler : MonoBehaviour {
             exitScene.Abort = true;
             Config.Instance.ArcJourneyMonitorClicked = true;
           }
+          else if (exitScene.State == ButtonBar.ButtonState.DONE_ST) {
+            // Any other collider offers the exit button too.
+            exitScene.Reset();
+            drawExitButton = true;
+          }
         }
         else {
           // A click that hits nothing offers the exit button instead.

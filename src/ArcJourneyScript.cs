@@ -118,8 +118,11 @@ public class ArcJourneyScript : MonoBehaviour
 			// and fade.
 			userBrowsing = false;  // note the order of setting this is important
 			currentActiveCamera = lastKnownCamera;
-			// A zero delay cuts immediately and then every 15 s.
-			InvokeRepeating("SwitchCameras", 0.0f, SWITCH_CAMERA_REPEAT_RATE);
+			// Cuts resume only while they run, from the first cut at 40 s until the outro.
+			float elapsed = Time.time - startTime;
+			if (elapsed < START_OUTRO_TIME) {
+				InvokeRepeating("SwitchCameras", Mathf.Max(0.0f, 40.0f - elapsed), SWITCH_CAMERA_REPEAT_RATE);
+			}
 		}
 	}
 	

@@ -109,6 +109,11 @@ public class DanceWithMeCollisionHandler : MonoBehaviour {
             // This scene has its own monitor flag, separate from Arc Journey's.
             Config.Instance.DwmMonitorClicked = true;
           }
+          else if (exitScene.State == ButtonBar.ButtonState.DONE_ST) {
+            // Any other collider offers the exit button too.
+            exitScene.Reset();
+            drawExitButton = true;
+          }
         }
         else {
           // A miss shows the exit button, but only after its last run has finished.

@@ -44,6 +44,7 @@ public class DanceWithMeMichelle : MonoBehaviour
 
 	IEnumerator CoRaiseFlute(int when) {
 		yield return new WaitForSeconds(when);
+		animator.SetBool("fluteDown", false);
 		animator.SetBool("fluteUp", true);
 	}
 

@@ -190,9 +190,12 @@ public class DanceWithMeScript : MonoBehaviour
         userBrowsing = false;
         currentActiveCamera = lastKnownCamera;
 
-        // Restarts cycling with no delay, so the restored view is replaced by a random one at
-        // once.
-        InvokeRepeating("SwitchCameras", 0.0f, DanceWithMeScript.SWITCH_CAMERA_REPEAT_RATE);
+        // Cycling resumes only while it runs, from the melody until the outro.
+        float elapsed = Time.time - startTime;
+        if (elapsed < DanceWithMeScript.START_OUTRO_TIME)
+        {
+            InvokeRepeating("SwitchCameras", Mathf.Max(0.0f, DanceWithMeScript.START_MELODY_TIME - elapsed), DanceWithMeScript.SWITCH_CAMERA_REPEAT_RATE);
+        }
     }
 
     void Start()
@@ -303,8 +306,11 @@ public class DanceWithMeScript : MonoBehaviour
         yield return new WaitForSeconds(when);
 
         // The right camera is turned on before the intro camera is turned off so a camera is
-        // always live.
-        rightCameraPrefab.SetActive(true);
+        // always live, unless the user browses.
+        if (!userBrowsing)
+        {
+            rightCameraPrefab.SetActive(true);
+        }
         introCameraPrefab.SetActive(false);
     }
 
@@ -582,6 +588,7 @@ public class DanceWithMeScript : MonoBehaviour
         if (firstTime)
         {
             which = 2;
+            prevWhichCam = which;
 
             firstTime = false;
         }

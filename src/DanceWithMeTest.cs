@@ -126,12 +126,18 @@ public class DanceWithMeTest : MonoBehaviour
 
     void OnGUI()
     {
-        // Each click starts another coroutine. PlayOneShot layers a new copy of the clip instead
-        // of restarting it.
+        // Each click starts the song and the stage schedule again. PlayOneShot layers a new copy
+        // of the clip instead of restarting it.
         if (GUILayout.Button("Start"))
         {
             garnonoGuitarPrefab1a.SetActive(true);
             StartCoroutine(CoStartSong());
+            StartCoroutine(CoStartFirstFingerPluck(START_FIRST_FINGER_PLUCK_TIME));
+            StartCoroutine(CoStartSecondSolo(START_SECOND_SOLO_TIME));
+            StartCoroutine(CoStartSecondFingerPluck(START_SECOND_FINGER_PLUCK_TIME));
+            StartCoroutine(CoStartThirdSolo(START_THIRD_SOLO_TIME));
+            StartCoroutine(CoCreateSinglePick(CREATE_SINGLE_PICK_TIME));
+            StartCoroutine(CoStartThirdFingerPluck(START_THIRD_FINGER_PLUCK_TIME));
         }
     }
 

@@ -104,6 +104,11 @@ public class HopeCollisionHandler : MonoBehaviour {
 					Config.Instance.HopeMonitorClicked = true;
 				}
 				
+				// Any other collider offers the exit bar too.
+				else if(exitScene.State == ButtonBar.ButtonState.DONE_ST){
+					exitScene.Reset();
+					drawExitButton = true;
+				}
 			}else{
 				if(exitScene.State == ButtonBar.ButtonState.DONE_ST){
 					exitScene.Reset();

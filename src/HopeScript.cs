@@ -146,9 +146,11 @@ public class HopeScript : MonoBehaviour {
 		
 		userBrowsing = false;
 		currentActiveCamera = lastKnownCamera;
-		// A delay of 0 picks a fresh random camera at once, replacing the restored view on the
-		// first call.
-		InvokeRepeating("SwitchCameras", 0f, SWITCH_CAMERA_REPEAT_RATE);
+		// Switching resumes only while it runs, from its start after the melody until the outro.
+		float elapsed = Time.time - startTime;
+		if (elapsed < START_OUTRO_TIME) {
+			InvokeRepeating("SwitchCameras", Mathf.Max(0f, START_MELODY_TIME + 3 - elapsed), SWITCH_CAMERA_REPEAT_RATE);
+		}
 	}
 	
 

@@ -138,9 +138,11 @@ public class ManOfSorrowsScript : MonoBehaviour {
 		
 		userBrowsing = false;
 		currentActiveCamera = lastKnownCamera;
-		// A delay of 0 means a forced first switch that has not run yet runs now, so the viewer
-		// lands on camera 1.
-		InvokeRepeating("SwitchCameras", 0f, SWITCH_CAMERA_REPEAT_RATE);
+		// Switching resumes only while it runs, from its start at 55 s until the outro.
+		float elapsed = Time.time - startTime;
+		if (elapsed < START_OUTRO_TIME) {
+			InvokeRepeating("SwitchCameras", Mathf.Max(0f, 55 - elapsed), SWITCH_CAMERA_REPEAT_RATE);
+		}
 	}
 	
 	// Use this for initialization
@@ -282,8 +284,7 @@ public class ManOfSorrowsScript : MonoBehaviour {
 		if (firstTime) {
 			// Garnono is this cam for #3's duration
 			whichCam = 1;
-			// prevWhichCam is not updated on this forced pick, so the next random pick may repeat
-			// index 1.
+			prevWhichCam = whichCam;
 			firstTime = false;
 			
 		// all follow through cams afterwards

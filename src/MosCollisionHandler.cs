@@ -101,6 +101,11 @@ public class MosCollisionHandler : MonoBehaviour {
 					Config.Instance.MosMonitorClicked = true;
 				}
 				
+				// Any other collider offers the exit bar too.
+				else if(exitScene.State == ButtonBar.ButtonState.DONE_ST){
+					exitScene.Reset();
+					drawExitButton = true;
+				}
 			}else{
 				// A tap on empty space offers the exit bar, but only once the previous bar has
 				// finished.

@@ -100,6 +100,11 @@ public class OnlyOneYouCollisionHandler : MonoBehaviour {
 					Config.Instance.OoyMonitorClicked = true;
 				}
 				
+				// Any other collider offers the exit bar too.
+				else if(exitScene.State == ButtonBar.ButtonState.DONE_ST){
+					exitScene.Reset();
+					drawExitButton = true;
+				}
 			}else{
 				// A tap on empty space offers the exit bar, but only once the previous bar has
 				// finished.

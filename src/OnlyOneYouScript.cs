@@ -139,14 +139,17 @@ public class OnlyOneYouScript : MonoBehaviour
 		else
 		{
 			// With nothing remembered, the center camera becomes current, but its object is not
-			// activated here. The first SwitchCameras call, with no delay, turns one on.
+			// activated here. The next SwitchCameras call turns one on.
 			lastKnownCamera = centerCameraPrefab.camera;
 		}
 		userBrowsing		= false;
 		currentActiveCamera = lastKnownCamera;
-		// Restarts cuts immediately at the usual 10 s rate, so the camera changes as soon as
-		// browsing ends.
-		InvokeRepeating("SwitchCameras", 0.0f, SWITCH_CAMERA_REPEAT_RATE);
+		// Cuts resume at the usual 10 s rate only while they run, from the melody until the outro.
+		float elapsed = Time.time - startTime;
+		if(elapsed < START_OUTRO_TIME)
+		{
+			InvokeRepeating("SwitchCameras", Mathf.Max(0.0f, START_MELODY_TIME - elapsed), SWITCH_CAMERA_REPEAT_RATE);
+		}
 	}
 	
 	//	**************************

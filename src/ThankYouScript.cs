@@ -115,15 +115,19 @@ public class ThankYouScript : MonoBehaviour
 		else
 		{
 			// With no remembered camera the center camera is used, but it is not activated here;
-			// the immediate SwitchCameras call below picks and activates one.
+			// the next SwitchCameras call picks and activates one.
 			lastKnownCamera = centerCameraPrefab.camera;
 		}
 		
 		userBrowsing = false;
 		currentActiveCamera = lastKnownCamera;
 		
-		// A zero delay switches at once, so some camera is active again right after browsing.
-		InvokeRepeating("SwitchCameras", 0.0f, SWITCH_CAMERA_REPEAT_RATE);
+		// Switching resumes only while it runs, from the melody until the outro.
+		float elapsed = Time.time - startTime;
+		if(elapsed < START_OUTRO_TIME)
+		{
+			InvokeRepeating("SwitchCameras", Mathf.Max(0.0f, START_MELODY_TIME - elapsed), SWITCH_CAMERA_REPEAT_RATE);
+		}
 	}
 	
 	void Start()
@@ -185,7 +189,11 @@ public class ThankYouScript : MonoBehaviour
 	IEnumerator CoStopIntroCamera(int when)
 	{
 		yield return new WaitForSeconds(when);
-		centerCameraPrefab.SetActive(true);
+		if(!userBrowsing)
+		{
+			centerCameraPrefab.SetActive(true);
+			currentActiveCamera = centerCameraPrefab.GetComponentInChildren<Camera>();
+		}
 		introCameraPrefab.SetActive(false);		
 	}
 

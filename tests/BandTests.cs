@@ -37,11 +37,23 @@ public class BandTests
     }
 
     [Fact]
+    public void BackAfterTheOutroBeganLeavesTheCamerasAlone()
+    {
+        foreach (int[] run in new[] { new[] { 2, 185, 195, 220 }, new[] { 4, 300, 310, 333 }, new[] { 5, 215, 225, 256 }, new[] { 6, 405, 415, 440 } })
+        {
+            string output = Player.Run(run[1] + " click Carl\n" + run[2] + " press Back\n", "--level", run[0].ToString(), "--seconds", run[3].ToString());
+            string after = output.Substring(output.IndexOf("pressed \"Back\""));
+            Player.InOrder(after, "Camera activated", "destroyed Carl podium", "level");
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(after, "Camera activated"));
+        }
+    }
+
+    [Fact]
     public void AClickOnNothingOffersTheWayBackToTheMenu()
     {
-        string output = Player.Run("5 click Carl\n40 click 5 5\n40.5 press Back to Etude Menu\n", "--level", "1", "--seconds", "41");
+        string output = Player.Run("5 click Carl\n30 click 640 150\n40 click 5 5\n40.5 press Back to Etude Menu\n", "--level", "1", "--seconds", "41");
         Player.InOrder(output, "5.03 screen: button \"Back to Etude Menu\"", "screen: (nothing)",
-            "40.03 screen: button \"Back to Etude Menu\"", "pressed \"Back to Etude Menu\"", "level 0 loaded");
+            "30.03 screen: button \"Back to Etude Menu\"", "screen: (nothing)", "40.03 screen: button \"Back to Etude Menu\"", "pressed \"Back to Etude Menu\"", "level 0 loaded");
         Assert.DoesNotContain("made Carl podium", output);
     }
 
