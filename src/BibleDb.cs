@@ -295,12 +295,12 @@ public class BibleDb : MonoBehaviour {
 	/// </summary>
 	public string FetchVerses(int whichBook, int whichChapter)
 	{
-		string verses = "select verse, words from verses where book_id = " + whichBook + " and chapter = " + whichChapter + " order by verse asc";
+		string query = "select verse, words from verses where book_id = " + whichBook + " and chapter = " + whichChapter + " order by verse asc";
 		
 		string chapterText = string.Empty; 
 		try 
 		{ 
-			SQLiteQuery sqlQuery = new SQLiteQuery(db, verses);
+			SQLiteQuery sqlQuery = new SQLiteQuery(db, query);
 			while(sqlQuery.Step()) 
 			{  
 				

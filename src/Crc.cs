@@ -17,7 +17,7 @@ public class Crc {
 		CalculateCrc(buff);
 	}
 
-	private static int[] crcTable2 = {
+	private static int[] crcTable = {
 		22291, 61972, 43700, 63899, 44637, 38307, 594, 11240, 28440, 11220,
 		1818, 63267, 13433, 9180, 15258, 19578, 8736, 49021, 10870, 22651,
 		73, 12215, 64797, 33412, 51722, 39572, 40343, 50048, 64820, 58538,
@@ -54,7 +54,7 @@ public class Crc {
 		for (i = 0; i < buff.Length ; ++i)
 		{
 			//Iterate table checking against new character
-			crc = ( crcTable2[((crc & 65535) >> 8) ^ (0xFF & buff[i])] ^ (crc << 8)) & 65535;
+			crc = ( crcTable[((crc & 65535) >> 8) ^ (0xFF & buff[i])] ^ (crc << 8)) & 65535;
 		}
     }
 	

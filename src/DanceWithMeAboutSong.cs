@@ -8,7 +8,7 @@ public class DanceWithMeAboutSong : MonoBehaviour
 {
     public GUISkin guiSkin;
     private string bio;
-    private DanceWithMeCollisionHandler ooyCollisionHandler;
+    private DanceWithMeCollisionHandler dwmCollisionHandler;
     private TextLabel textLabel;
 
     // Use this for initialization
@@ -24,7 +24,7 @@ public class DanceWithMeAboutSong : MonoBehaviour
             + "Ultimately though, I always try to play from the heart and "
             + "honestly express myself.";
         // Needs an object tagged SceneRoot with a DanceWithMeCollisionHandler attached.
-        ooyCollisionHandler = GameObject.FindGameObjectWithTag("SceneRoot").GetComponent<DanceWithMeCollisionHandler>();
+        dwmCollisionHandler = GameObject.FindGameObjectWithTag("SceneRoot").GetComponent<DanceWithMeCollisionHandler>();
         textLabel = TextLabelFactory.Instance.Create(guiSkin, "About");
         textLabel.Reset();
     }
@@ -36,7 +36,7 @@ public class DanceWithMeAboutSong : MonoBehaviour
         if (textLabel.Render(bio))
         {
             // The message name must match a method on the handler exactly.
-            ooyCollisionHandler.SendMessage("DestroyPrefabInstance");
+            dwmCollisionHandler.SendMessage("DestroyPrefabInstance");
         }
         else
         {

@@ -14,8 +14,8 @@ public class GarnonoPodiumCollisionHandler : MonoBehaviour {
   private Camera podiumCamera;
   private RaycastHit rayHit;
   private MainSceneMessageReceiver msgReceiver;
-  private HoverCollisionHandler hoverCollisionHandler;
-  private HoverCollisionHandler hoverCollisionHandler2;
+  private HoverCollisionHandler guitarHoverCollisionHandler;
+  private HoverCollisionHandler smallTableHoverCollisionHandler;
   private InputHandler inputHandler;
   private TextLabel textLabel;
 
@@ -23,14 +23,14 @@ public class GarnonoPodiumCollisionHandler : MonoBehaviour {
   /// Name-based entry point that lets the guitar close-up close itself.
   /// </summary>
   public void DestroyHoverGuitar() {
-    hoverCollisionHandler.DestroyPodiumInstance();
+    guitarHoverCollisionHandler.DestroyPodiumInstance();
   }
 
   /// <summary>
   /// Name-based entry point that lets the small table close-up close itself.
   /// </summary>
   public void DestroyHoverSmallTable() {
-    hoverCollisionHandler2.DestroyPodiumInstance();
+    smallTableHoverCollisionHandler.DestroyPodiumInstance();
   }
 
   void Start() {
@@ -39,8 +39,8 @@ public class GarnonoPodiumCollisionHandler : MonoBehaviour {
     podiumCamera = GameObject.FindGameObjectWithTag("PodiumCamera").camera;
     msgReceiver = GameObject.FindGameObjectWithTag("MessageReceiver").GetComponent<MainSceneMessageReceiver>();
     rayHit = new RaycastHit();
-    hoverCollisionHandler = new HoverCollisionHandler(guitarPodiumPrefab);
-    hoverCollisionHandler2 = new HoverCollisionHandler(smallTablePodiumPrefab);
+    guitarHoverCollisionHandler = new HoverCollisionHandler(guitarPodiumPrefab);
+    smallTableHoverCollisionHandler = new HoverCollisionHandler(smallTablePodiumPrefab);
     inputHandler = InputHandlerFactory.Instance.Create();
     textLabel = TextLabelFactory.Instance.Create(guiSkin, "About");
   }
@@ -48,8 +48,8 @@ public class GarnonoPodiumCollisionHandler : MonoBehaviour {
   void Update() {
 
     // Either close-up being open blocks new clicks, so the two can never be open together.
-    if (hoverCollisionHandler.HoverInstance != null ||
-        hoverCollisionHandler2.HoverInstance != null) {
+    if (guitarHoverCollisionHandler.HoverInstance != null ||
+        smallTableHoverCollisionHandler.HoverInstance != null) {
       return;
     }
 
@@ -58,10 +58,10 @@ public class GarnonoPodiumCollisionHandler : MonoBehaviour {
       if (Physics.Raycast(ray, out rayHit, 2000f)) {
         // Tags are checked in order, and one hit opens at most one close-up.
         if (rayHit.collider.CompareTag("GarnonoPodiumCollision")) {
-          hoverCollisionHandler.CreatePodiumInstance();
+          guitarHoverCollisionHandler.CreatePodiumInstance();
         }
         else if (rayHit.collider.CompareTag("SmallTablePodium")) {
-          hoverCollisionHandler2.CreatePodiumInstance();
+          smallTableHoverCollisionHandler.CreatePodiumInstance();
         }
       }
     }
@@ -72,8 +72,8 @@ public class GarnonoPodiumCollisionHandler : MonoBehaviour {
   /// the scene handler.
   /// </summary>
   void OnGUI() {
-    if (hoverCollisionHandler.HoverInstance == null &&
-        hoverCollisionHandler2.HoverInstance == null) {
+    if (guitarHoverCollisionHandler.HoverInstance == null &&
+        smallTableHoverCollisionHandler.HoverInstance == null) {
       bool back = textLabel.Render(bio);
       if (back) {
         msgReceiver.SendMessage("DestroyPrefabInstance");

@@ -67,8 +67,8 @@ public class HopeCollisionHandler : MonoBehaviour {
 			Ray tapRay = activeCamera.ScreenPointToRay (inputHandler.Position);
 			// Hits beyond 2000 units count as a miss.
 			if(Physics.Raycast(tapRay, out rayHit, 2000)) {
-				string name = rayHit.collider.tag;
-				if (name.Equals ("Garnono")) {
+				string tag = rayHit.collider.tag;
+				if (tag.Equals ("Garnono")) {
 					script.DeativateAllCameras();
 					currentPrefabInstance = Instantiate (garnonoPodiumPrefab);
 					// Aborting stops a showing exit bar from staying over the opened view.
@@ -76,28 +76,28 @@ public class HopeCollisionHandler : MonoBehaviour {
 					Config.Instance.GarnonoClicked = true;
 				}
 				
-				else if (name.Equals ("Michelle")) {
+				else if (tag.Equals ("Michelle")) {
 					script.DeativateAllCameras();
 					currentPrefabInstance = Instantiate (michellePodiumPrefab);
 					exitScene.Abort = true;
 					Config.Instance.MichelleClicked = true;
 				}
 				
-				else if (name.Equals ("Marisa")) {
+				else if (tag.Equals ("Marisa")) {
 					script.DeativateAllCameras();
 					currentPrefabInstance = Instantiate (marisaPodiumPrefab);
 					exitScene.Abort = true;
 					Config.Instance.MarisaClicked = true;
 				}
 				
-				else if (name.Equals ("Carl")) {
+				else if (tag.Equals ("Carl")) {
 					script.DeativateAllCameras();
 					currentPrefabInstance = Instantiate (carlPodiumPrefab);
 					exitScene.Abort = true;
 					Config.Instance.CarlClicked = true;
 				}
 				
-				else if (name.Equals ("Monitor")) {
+				else if (tag.Equals ("Monitor")) {
 					script.DeativateAllCameras();
 					currentPrefabInstance = Instantiate (aboutSongPrefab);
 					exitScene.Abort = true;

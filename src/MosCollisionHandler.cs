@@ -64,8 +64,8 @@ public class MosCollisionHandler : MonoBehaviour {
 		
 			Ray tapRay = activeCamera.ScreenPointToRay (inputHandler.Position);
 			if(Physics.Raycast(tapRay, out rayHit, 2000)) {
-				string name = rayHit.collider.tag;
-				if (name.Equals ("Garnono")) {
+				string tag = rayHit.collider.tag;
+				if (tag.Equals ("Garnono")) {
 					script.DeativateAllCameras();
 					currentPrefabInstance = Instantiate (garnonoPodiumPrefab);
 					// Aborting keeps the exit bar from staying over the opened view.
@@ -73,28 +73,28 @@ public class MosCollisionHandler : MonoBehaviour {
 					Config.Instance.GarnonoClicked = true;
 				}
 				
-				else if (name.Equals ("Michelle")) {
+				else if (tag.Equals ("Michelle")) {
 					script.DeativateAllCameras();
 					currentPrefabInstance = Instantiate (michellePodiumPrefab);
 					exitScene.Abort = true;
 					Config.Instance.MichelleClicked = true;
 				}
 				
-				else if (name.Equals ("Marisa")) {
+				else if (tag.Equals ("Marisa")) {
 					script.DeativateAllCameras();
 					currentPrefabInstance = Instantiate (marisaPodiumPrefab);
 					exitScene.Abort = true;
 					Config.Instance.MarisaClicked = true;
 				}
 				
-				else if (name.Equals ("Carl")) {
+				else if (tag.Equals ("Carl")) {
 					script.DeativateAllCameras();
 					currentPrefabInstance = Instantiate (carlPodiumPrefab);
 					exitScene.Abort = true;
 					Config.Instance.CarlClicked = true;
 				}
 				
-				else if (name.Equals ("Monitor")) {
+				else if (tag.Equals ("Monitor")) {
 					script.DeativateAllCameras();
 					currentPrefabInstance = Instantiate (aboutSongPrefab);
 					exitScene.Abort = true;

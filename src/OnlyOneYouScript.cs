@@ -115,23 +115,23 @@ public class OnlyOneYouScript : MonoBehaviour
 		{
 			// Only these four tags are restored. Any other tag, such as the intro camera,
 			// activates nothing, yet it still becomes the current camera.
-			string str = lastKnownCamera.tag;
-			if(str.Equals("CenterCamera"))
+			string camTag = lastKnownCamera.tag;
+			if(camTag.Equals("CenterCamera"))
 			{
 				centerCameraPrefab.SetActive(true);
 			}
 			else
-			if(str.Equals("AudienceCamera"))
+			if(camTag.Equals("AudienceCamera"))
 			{
 				audienceCameraPrefab.SetActive(true);
 			}
 			else
-			if(str.Equals("LeftCamera"))
+			if(camTag.Equals("LeftCamera"))
 			{
 				leftCameraPrefab.SetActive(true);
 			}
 			else
-			if(str.Equals("RightCamera"))
+			if(camTag.Equals("RightCamera"))
 			{
 				rightCameraPrefab.SetActive(true);
 			}

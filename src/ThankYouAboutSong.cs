@@ -7,7 +7,7 @@ public class ThankYouAboutSong : MonoBehaviour
 {
     public GUISkin guiSkin;
     private string bio;
-    private ThankYouCollisionHandler ooyCollisionHandler;
+    private ThankYouCollisionHandler thankYouCollisionHandler;
     private TextLabel textLabel;
 
     // Use this for initialization
@@ -23,7 +23,7 @@ public class ThankYouAboutSong : MonoBehaviour
             + "like to extend that same kindness to others with this "
             + "etude.";
         // Needs an object tagged SceneRoot with ThankYouCollisionHandler attached.
-        ooyCollisionHandler = GameObject.FindGameObjectWithTag("SceneRoot").GetComponent<ThankYouCollisionHandler>();
+        thankYouCollisionHandler = GameObject.FindGameObjectWithTag("SceneRoot").GetComponent<ThankYouCollisionHandler>();
         textLabel = TextLabelFactory.Instance.Create(guiSkin, "About");
         textLabel.Reset();
     }
@@ -34,7 +34,7 @@ public class ThankYouAboutSong : MonoBehaviour
         if (textLabel.Render(bio))
         {
             // Requires a method called DestroyPrefabInstance on the handler.
-            ooyCollisionHandler.SendMessage("DestroyPrefabInstance");
+            thankYouCollisionHandler.SendMessage("DestroyPrefabInstance");
         }
         else
         {

@@ -43,9 +43,9 @@ public class VideoScript : MonoBehaviour {
         // Draw button for exiting scene (e.g. exiting video)
         if (drawExitButton)
         {
-            ButtonBar.ButtonState state2 = exitScene.Draw();
+            ButtonBar.ButtonState state = exitScene.Draw();
             // The button hides itself once its Draw reports DONE_ST again.
-            if (state2 == ButtonBar.ButtonState.DONE_ST)
+            if (state == ButtonBar.ButtonState.DONE_ST)
             {
                 drawExitButton = false;
             }
