@@ -70,7 +70,7 @@ public class ArcJourneyCollisionHandler : MonoBehaviour {
     }
 
     // During the opening delay a click only brings up the exit button.
-    if (Time.time - prevTime < 21f) {
+    if (Time.time - prevTime < ArcJourneyScript.START_SWITCH_CENTER_CAMERA_TIME) {
       // The exit button is reset only once its previous run has finished, so repeated clicks do
       // not restart it partway.
       if (inputHandler.HandleClick() &&

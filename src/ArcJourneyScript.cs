@@ -149,7 +149,7 @@ public class ArcJourneyScript : MonoBehaviour
 		introState = IntroState.START_ST;
 		textFade = new TextFade(guiText, 1.0f);
 		ScreenHelper.SetAutoRotation();
-		StartCoroutine(CoStartFadeInText(3));
+		StartCoroutine(CoStartFadeInText(START_TIME));
 		StartCoroutine(CoStartArcJourney(START_ARC_JOURNEY_TIME));
 		StartCoroutine(CoSwitchToCenterCamera(START_SWITCH_CENTER_CAMERA_TIME));
         StartCoroutine(CoOutro(START_OUTRO_TIME));

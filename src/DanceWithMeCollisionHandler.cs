@@ -60,7 +60,7 @@ public class DanceWithMeCollisionHandler : MonoBehaviour {
     }
 
     // During the opening delay a click only brings up the exit button.
-    if (Time.time - prevTime < 55f) {
+    if (Time.time - prevTime < DanceWithMeScript.START_MELODY_TIME) {
       if (inputHandler.HandleClick() &&
           exitScene.State == ButtonBar.ButtonState.DONE_ST) {
         exitScene.Reset();

@@ -41,7 +41,7 @@ public class HopeCollisionHandler : MonoBehaviour {
 
 		// For the first 91 seconds after Start, taps only bring up the exit bar and never hit-test
 		// the scene.
-		if(Time.time - prevTime < 91f){
+		if(Time.time - prevTime < HopeScript.START_MELODY_TIME){
 			// Reset only once the bar has finished, so a tap does not restart a bar that is still
 			// showing.
 			if(inputHandler.HandleClick() && exitScene.State == ButtonBar.ButtonState.DONE_ST){

@@ -42,7 +42,7 @@ public class MosCollisionHandler : MonoBehaviour {
 		}
 		
 		// For the first 45 seconds, taps only offer the exit bar.
-		if(Time.time - prevTime < 45f){
+		if(Time.time - prevTime < ManOfSorrowsScript.SWITCH_GARNONOS_TIME){
 			if(inputHandler.HandleClick() && exitScene.State == ButtonBar.ButtonState.DONE_ST){
 				exitScene.Reset();
 				drawExitButton = true;

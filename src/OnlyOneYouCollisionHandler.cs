@@ -40,7 +40,7 @@ public class OnlyOneYouCollisionHandler : MonoBehaviour {
 		
 		// For the first 43 seconds after Start, taps only offer the exit bar and never hit-test
 		// the scene.
-		if(Time.time - prevTime < 43f){
+		if(Time.time - prevTime < OnlyOneYouScript.START_MELODY_TIME){
 			if(inputHandler.HandleClick() && exitScene.State == ButtonBar.ButtonState.DONE_ST){
 				exitScene.Reset();
 				drawExitButton = true;

@@ -40,7 +40,7 @@ public class ThankYouCollisionHandler : MonoBehaviour {
 		
 		// For the first 93 seconds after Start, taps only offer the exit bar and never hit-test
 		// the scene.
-		if(Time.time - prevTime < 93f){
+		if(Time.time - prevTime < ThankYouScript.START_MELODY_TIME){
 			if(inputHandler.HandleClick() && exitScene.State == ButtonBar.ButtonState.DONE_ST){
 				exitScene.Reset();
 				drawExitButton = true;
