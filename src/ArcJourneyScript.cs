@@ -212,8 +212,7 @@ public class ArcJourneyScript : MonoBehaviour
 		// The level does not load while the user browses; ReactivateLastKnownCamera loads it
 		// later.
 		if (!userBrowsing) {
-        	Config cfg = Config.Instance;
-        	cfg.LoadNextLevel();
+        	Config.Instance.LoadNextLevel();
 		}
     }
 

@@ -209,8 +209,7 @@ public class BibleDb : MonoBehaviour {
 		
 		if ( Application.platform != RuntimePlatform.Android )
 		{
-			bool isOpen = OpenDbForWindows();
-			return ( isOpen ? true : false );
+			return OpenDbForWindows();
 		}
 		else if ( Application.platform == RuntimePlatform.Android )
 		{

@@ -62,12 +62,11 @@ public class Book
 	#region Overriden methods
 	public override string ToString()
 	{
-		string s = "id=" + id + 
+		return "id=" + id + 
 		",name=" + name +
 		",numChapters=" + numChapters + 
 		",currentChapter=" + currentChapter + 
-		",verses=" + verses; 
-		return s;
+		",verses=" + verses;
 	}
 	#endregion 
 }

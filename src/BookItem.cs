@@ -23,7 +23,6 @@ public class BookItem
 	
 	public override string ToString()
 	{
-		string s = "name=" + name + ",numChapters=" + numChapters;
-		return s; 
+		return "name=" + name + ",numChapters=" + numChapters;
 	}
 }

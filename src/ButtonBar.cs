@@ -61,7 +61,7 @@ public class ButtonBar {
         // Compares as ints because lerping only approaches the target; 0.5 halves the gap each
         // call, like 1080 to 999 to 958.
         if ((int) area.yMin > yMin) {
-            area.yMin = Mathf.Lerp(area.yMin, (float) yMin, 0.5f);
+            area.yMin = Mathf.Lerp(area.yMin, yMin, 0.5f);
             // Keeps the bottom fixed so the bar grows upward as yMin moves.
             area.yMax = yMin + height;
         } else {
@@ -80,7 +80,7 @@ public class ButtonBar {
     private void TranslateDown() {
         // The int cast lets the halving end once the top reaches the screen bottom.
         if ((int) area.yMin < Screen.height) {
-            area.yMin = Mathf.Lerp(area.yMin, (float) Screen.height, 0.5f);
+            area.yMin = Mathf.Lerp(area.yMin, Screen.height, 0.5f);
             area.yMax = area.yMin + height;
         } else {
             state = ButtonState.DONE_ST;

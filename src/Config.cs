@@ -313,11 +313,9 @@ public class Config {
 	}
 	
 	public override string ToString() {
-		string str = "playAll=" + playAll +
+		return "playAll=" + playAll +
 			"garnonoClicked=" + garnonoClicked + ",michelleClicked=" + michelleClicked + 
 			",marisaClicked=" + marisaClicked + ",carlClicked=" + carlClicked +
 			",showVideo=" + showVideo + ",menuMusicOn=" + menuMusicOn;
-		
-		return str;
 	}
 }

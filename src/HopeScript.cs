@@ -265,8 +265,7 @@ public class HopeScript : MonoBehaviour {
 	private IEnumerator CoEndLevel(int when) {
 		yield return new WaitForSeconds(when);
 		if (!userBrowsing) {
-			Config cfg = Config.Instance;
-			cfg.LoadNextLevel();
+			Config.Instance.LoadNextLevel();
 		}
 	}
 

@@ -110,8 +110,7 @@ public class InfoRequester {
 	{
 		// Start a download of the given URL
 		if(state == RequestState.TRY_REQUEST_ST){
-			WWW www = new WWW (url);
-			return www;
+			return new WWW (url);
 		}
 		return null;
 	}
@@ -156,8 +155,7 @@ public class InfoRequester {
 	private int CalculateCrc (string info, int crc){
 		// The brackets are put back so the checksum covers the same span the server framed.
 		string nonDelimted = "{" + info + "}";
-		Crc crcClass = new Crc (SEED, nonDelimted.ToCharArray());
-		return crcClass.GetCrc ();
+		return new Crc (SEED, nonDelimted.ToCharArray()).GetCrc ();
 	}
 
 	

@@ -268,8 +268,7 @@ public class ManOfSorrowsScript : MonoBehaviour {
 	private IEnumerator CoEndLevel(int when) {
 		yield return new WaitForSeconds(when);
 		if (!userBrowsing) {
-			Config cfg = Config.Instance;
-			cfg.LoadNextLevel();
+			Config.Instance.LoadNextLevel();
 		}
 	}
 	

@@ -20,7 +20,7 @@ public class NewsScript : MonoBehaviour {
 		textLabel = TextLabelFactory.Instance.CreateMovingText(guiSkin, "Jonas Wren News", true);
 		textLabel.FontFactor = 1.0f;
 		// Retries at the requester's frequency until one request succeeds.
-		InvokeRepeating("MakeNewsRequest", 0.0f, (float)requester.RequestFrequencySecs);
+		InvokeRepeating("MakeNewsRequest", 0.0f, requester.RequestFrequencySecs);
 	}
 	
 	void MakeNewsRequest() {

@@ -262,8 +262,7 @@ public class OnlyOneYouScript : MonoBehaviour
 		// ReactivateLastKnownCamera triggers it later.
 		if(!userBrowsing)
 		{
-			Config cfg = Config.Instance;
-			cfg.LoadNextLevel();
+			Config.Instance.LoadNextLevel();
 		}
 	}
 	

@@ -37,9 +37,8 @@ public class PrayerRequest
 	
 	public override string ToString()
 	{
-		string s = "id=" + id + 
+		return "id=" + id + 
 		",name=" + name +
-		",request=" + request; 
-		return s;
+		",request=" + request;
 	}
 }

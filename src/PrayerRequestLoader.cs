@@ -36,7 +36,7 @@ public class PrayerRequestLoader : MonoBehaviour {
 		// Replaces any AltarManager assigned through the property. This requires an object tagged
 		// MessageReceiver to exist when Start runs.
 		altarManager = receiver.GetComponent<AltarManager>();
-		InvokeRepeating("MakePrayerRequest", 0, (float)requester.RequestFrequencySecs);
+		InvokeRepeating("MakePrayerRequest", 0, requester.RequestFrequencySecs);
 	}
 	
 	/// <summary>

@@ -55,8 +55,7 @@ public class Song {
 	}
 	
 	public override string ToString() {
-		string str = "name=" + name + ",played=" + played + ",level=" + level +
+		return "name=" + name + ",played=" + played + ",level=" + level +
 			",duration=" + duration;
-		return str;
 	}	
 }

@@ -136,7 +136,7 @@ public class SongManager : MonoBehaviour {
 	
 	private IEnumerator PlaySong(int when, int which) {   
 		
-		yield return new WaitForSeconds((float) when);
+		yield return new WaitForSeconds(when);
 		if ( playSongs ) 
 			audio.PlayOneShot(songs[which]);
 	} 

@@ -241,8 +241,7 @@ public class ThankYouScript : MonoBehaviour
 		
 		if(!userBrowsing)
 		{
-		    var cfg = Config.Instance;
-			cfg.LoadNextLevel();
+			Config.Instance.LoadNextLevel();
 		}
 	}
 	
@@ -255,7 +254,7 @@ public class ThankYouScript : MonoBehaviour
 		// view.
 		if(whichCam == prevWhichCam)
 		{
-			whichCam = (++whichCam)%4;
+			whichCam = (whichCam + 1)%4;
 		}
 		
 		prevWhichCam = whichCam;
