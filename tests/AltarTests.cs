@@ -1,4 +1,4 @@
-// J9: the altar's songs, prayer list and Bible, through the start program; the prayer replies as
+// The altar's songs, prayer list and Bible, through the start program; the prayer replies as
 // the game reads them.
 using System.IO;
 using Xunit;

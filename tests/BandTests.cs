@@ -1,4 +1,4 @@
-// J4, J5, J6 and J8: the podiums, the song notes, the exit bar and About, through the start program.
+// The podiums, the song notes, the exit bar and About, through the start program.
 using Xunit;
 
 public class BandTests

@@ -1,4 +1,4 @@
-// J3 and J7: the concert plays the selected songs in order, and the finale, through the start program.
+// The concert plays the selected songs in order, and the finale, through the start program.
 using System.IO;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// J10, J11 and J12: the news, the offers, and the movies, through the start program.
+// The news, the offers, and the movies, through the start program.
 using Xunit;
 
 public class InfoTests

@@ -1,4 +1,4 @@
-// J1 and J2: the main menu and the preferences, through the start program.
+// The main menu and the preferences, through the start program.
 using System.IO;
 using Xunit;
 

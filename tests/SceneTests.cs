@@ -1,4 +1,4 @@
-// J14: the author's test scenes, through the start program.
+// The author's test scenes, through the start program.
 using System.IO;
 using Xunit;
 

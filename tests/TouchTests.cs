@@ -1,4 +1,4 @@
-// J13: the touch path, through the start program on Android, and the touch handler's rules.
+// The touch path, through the start program on Android, and the touch handler's rules.
 using System;
 using System.IO;
 using UnityEngine;
