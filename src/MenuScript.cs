@@ -133,12 +133,10 @@ public class MenuScript : MonoBehaviour {
 		songs = new List<SongItem>(songImages.Length);
 		
 		// Build up list of songs from song images
-		int count = 0;
 		foreach (Texture image in songImages) {
 			SongItem song = new SongItem();
 			song.Image = image;
 			songs.Add(song);
-			count++;
 		}
 		// Assumes at least six song images in inspector order; fewer throws here. Levels come from
 		// this order: index i plays level i + 1.
